@@ -1,0 +1,23 @@
+using System;
+using Android.Content;
+using SQLite;
+using MidaVo.Core.Helpers.Services;
+using MidaVo.Core.Model;
+using MidaVo.Core.Helpers;
+using MidaVo.Core.Service.v301;
+
+namespace MidaVo.Core.Core.Helpers.Database
+{
+    /// <summary>
+    /// Carries whether a database update finished successfully to event subscribers.
+    /// </summary>
+    public class UpdateFinishedEventArgs : EventArgs
+    {
+        public bool Success { get; set; }
+
+        public UpdateFinishedEventArgs(bool success)
+        {
+            this.Success = success;
+        }
+    }
+}
