@@ -5,6 +5,8 @@ using MidaVo.Core.Helpers;
 
 namespace MidaVo.Core.Model
 {
+    using Core = global::MidaVo.Core;
+
     /// <summary>
     /// Classe que representa um documento contabilistico
     /// </summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using MidaVo.Core.Core.Model;
 using MidaVo.Core.Helpers;
 using MidaVo.Core.Model;
-using MidaVo.Core.Variables;
 
 namespace MidaVo.Core.Repository
 {

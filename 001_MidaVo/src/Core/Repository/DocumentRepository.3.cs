@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MidaVo.Core.Helpers;
 using MidaVo.Core.Model;
-using MidaVo.Core.Enumerations;
 
 namespace MidaVo.Core.Repository
 {

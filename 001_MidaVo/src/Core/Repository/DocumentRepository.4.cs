@@ -2,7 +2,6 @@ using System;
 using System.Data.Common;
 using System.Linq;
 using MidaVo.Core.Helpers;
-using MidaVo.Core.Localization;
 using MidaVo.Core.Model;
 
 namespace MidaVo.Core.Repository {

@@ -1,5 +1,4 @@
 using Mono.Data.Sqlite;
-using MidaVo.Core.Core.DataAccess.Repositories;
 using MidaVo.Core.Model;
 using System;
 using System.Collections.Generic;

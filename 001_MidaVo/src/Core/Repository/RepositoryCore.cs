@@ -66,7 +66,7 @@ namespace MidaVo.Core.Repository
 			}
 		}
 
-		private static void CreateDatabase(string script)
+		public static void CreateDatabase(string script)
 		{
 			string pathToDatabase = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "MidaVo.db");
 

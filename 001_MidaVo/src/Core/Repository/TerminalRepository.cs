@@ -88,11 +88,11 @@ namespace MidaVo.Core.Repository
 				SharedModel.AddSkyDBParameter (ref SharedModel.SkyDBCommand, "@User", User);
 
 
-				if (SharedModel.SqlExecuteCommand (SharedModel.SkyDBCommand, updateconfigfile: true, checkforconnectionchange: true) <= 0) {
+				if (SharedModel.SqlExecuteCommand (SharedModel.SkyDBCommand) <= 0) {
 					SharedModel.SkyDBCommand.CommandText = "INSERT INTO Terminal " +
 					"(CompanyID,TerminalID,HardwareID,Description,LicenceKey,IsActive,CreationDate,CreationUser,UpdateDate,UpdateUser) " +
 					"VALUES (@CompanyID,@TerminalID,@HardwareID,@Description,@LicenceKey,@IsActive,@UpdateDate,@User,@UpdateDate,@User)";
-					SharedModel.SqlExecuteCommand (SharedModel.SkyDBCommand, updateconfigfile: true, checkforconnectionchange: true);
+					SharedModel.SqlExecuteCommand (SharedModel.SkyDBCommand);
 				}
 
 				return true;

@@ -169,7 +169,7 @@ namespace MidaVo.Core.Repository
 				SharedModel.AddSkyDBParameter(ref SharedModel.SkyDBCommand, "@UpdateUser", user.UserID);
 				SharedModel.AddSkyDBParameter(ref SharedModel.SkyDBCommand, "@NotificationsToken", user.NotificationsToken);
 
-				if (SharedModel.SqlExecuteCommand(SharedModel.SkyDBCommand, updateconfigfile : true, checkforconnectionchange : true) == 0)
+				if (SharedModel.SqlExecuteCommand(SharedModel.SkyDBCommand) == 0)
 				{
 					return null;
 				}
@@ -209,7 +209,7 @@ namespace MidaVo.Core.Repository
 				SharedModel.AddSkyDBParameter(ref SharedModel.SkyDBCommand, "@UserID", userID);
 
 
-				if (SharedModel.SqlExecuteCommand(SharedModel.SkyDBCommand, updateconfigfile : true, checkforconnectionchange : true) == 0)
+				if (SharedModel.SqlExecuteCommand(SharedModel.SkyDBCommand) == 0)
 				{
 					return null;
 				}

@@ -1,10 +1,7 @@
 using System;
 using Android.Content;
-using SQLite;
-using MidaVo.Core.Helpers.Services;
 using MidaVo.Core.Model;
 using MidaVo.Core.Helpers;
-using MidaVo.Core.Service.v301;
 
 namespace MidaVo.Core.Core.Helpers.Database
 {

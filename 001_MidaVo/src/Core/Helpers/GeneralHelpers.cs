@@ -1,0 +1,163 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using Mono.Data.Sqlite;
+using MidaVo.Core.Model;
+using MidaVo.Core.Repository;
+
+namespace MidaVo.Core.Helpers
+{
+    /// <summary>
+    /// Shared helpers: log, text, number and date formats, session variables and the session load.
+    /// </summary>
+    public static class GeneralHelpers
+    {
+        /// <summary>
+        /// Appends one line to MidaVo.log in the data folder. Callers use it inside catch blocks, so
+        /// it never throws.
+        /// </summary>
+        public static void SaveToLog(string message, string source, bool saveLog)
+        {
+            try
+            {
+                if (!saveLog) return;
+                File.AppendAllText(Path.Combine(SharedModel.appResourcesPath, "MidaVo.log"),
+                    FormatDateTimeToString(DateTime.Now) + " [" + source + "] " + message + Environment.NewLine);
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// Replaces the session variables in SQL or text with the current values; other text is
+        /// left as it is.
+        /// </summary>
+        public static string ReplaceCurrentVars(string text)
+        {
+            if (string.IsNullOrEmpty(text)) return text;
+            return text.Replace("[#COMPANY#]", SharedModel.currentCompany.CompanyID)
+                .Replace("[#USER#]", SharedModel.currentUser.UserID)
+                .Replace("[#ENTITY#]", SharedModel.currentEntity.EntityID)
+                .Replace("[#ARTICLE#]", SharedModel.currentArticle.ArticleID);
+        }
+
+        /// <summary>
+        /// The translation of text for the current language, or text itself; #1#..#4# are then
+        /// replaced by the arguments.
+        /// </summary>
+        public static string translate(string text, string arg1 = "", string arg2 = "", string arg3 = "", string arg4 = "", bool toUpper = false)
+        {
+            string translated = SharedModel.TranslationsList.Where(w => w.Key == text).Select(s => s.Value).FirstOrDefault() ?? text;
+            translated = translated.Replace("#1#", arg1).Replace("#2#", arg2).Replace("#3#", arg3).Replace("#4#", arg4);
+            return toUpper ? translated.ToUpper() : translated;
+        }
+
+        public static decimal RoundAwayFromZero(decimal value, int decimals)
+        {
+            return Math.Round(value, decimals, MidpointRounding.AwayFromZero);
+        }
+
+        /// <summary>
+        /// Date text for the database, "yyyy-MM-dd HH:mm:ss", which SQLite's date functions and
+        /// DATETIME columns read back.
+        /// </summary>
+        public static string FormatDateTimeToString(DateTime date)
+        {
+            return date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// A decimal written in the current culture, as a SQL number with "." and the official
+        /// currency's decimals.
+        /// </summary>
+        public static string FormatToOfficialCurrency2SQL(string value)
+        {
+            return RoundAwayFromZero(decimal.Parse(value), OfficialCurrencyDecimals()).ToString(CultureInfo.InvariantCulture);
+        }
+
+        public static string FormatDecimal2SQL(decimal value)
+        {
+            return value.ToString(CultureInfo.InvariantCulture);
+        }
+
+        public static string FormatToQuantity2Screen(string value, int decimals)
+        {
+            return decimal.Parse(value).ToString("N" + decimals);
+        }
+
+        public static string FormatToOfficialCurrency2Screen(decimal value)
+        {
+            return value.ToString("N" + OfficialCurrencyDecimals());
+        }
+
+        private static int OfficialCurrencyDecimals()
+        {
+            return SharedModel.currentCompany.OfficialCurrency == null ? 2 : SharedModel.currentCompany.OfficialCurrency.DisplayDecimalDigits;
+        }
+
+        public static bool ColumnExists(SqliteDataReader reader, string columnName)
+        {
+            for (int i = 0; i < reader.FieldCount; i++)
+            {
+                if (reader.GetName(i).Equals(columnName, StringComparison.OrdinalIgnoreCase)) return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Loads the session from the database: parameters, update locations, the current company,
+        /// terminal and user, their language's translations, the printer and the data version.
+        /// reload is true when an update has just changed the data.
+        /// </summary>
+        public static void LoadAppStatus(bool reload)
+        {
+            SharedModel.currentAppParameters = new System.Collections.Generic.List<AppParameterModel>();
+            SharedModel.SkyDBDataReader = SharedModel.SqlReader("SELECT ParameterID, StringValue, BitValue FROM AppParameters", ref SharedModel.SkyDBDataReader);
+            while (SharedModel.SkyDBDataReader.Read())
+            {
+                SharedModel.currentAppParameters.Add(new AppParameterModel
+                {
+                    ParameterID = SharedModel.SkyDBDataReader["ParameterID"].ToString(),
+                    StringValue = SharedModel.SkyDBDataReader["StringValue"].ToString(),
+                    BitValue = SharedModel.SkyDBDataReader["BitValue"] is bool bit && bit
+                });
+            }
+            SharedModel.SkyDBDataReaderClose();
+
+            SharedModel.WEBUPDATES_URL = SharedModel.GetAppParameter("WEBUPDATES_URL").StringValue;
+            SharedModel.WEBUPDATES_FTP_URL = SharedModel.GetAppParameter("WEBUPDATES_FTP_URL").StringValue;
+
+            string companyID = "", userID = "", terminalID = "";
+            SharedModel.SkyDBDataReader = SharedModel.SqlReader("SELECT * FROM AppStatus LIMIT 1", ref SharedModel.SkyDBDataReader);
+            if (SharedModel.SkyDBDataReader.Read())
+            {
+                companyID = SharedModel.SkyDBDataReader["CompanyID"].ToString();
+                userID = SharedModel.SkyDBDataReader["UserID"].ToString();
+                terminalID = SharedModel.SkyDBDataReader["TerminalID"].ToString();
+                SharedModel.CurrentPrinterName = SharedModel.SkyDBDataReader["PrinterName"].ToString();
+                SharedModel.CurrentMacAddressPrinter = SharedModel.SkyDBDataReader["PrinterMacAddress"].ToString();
+            }
+            SharedModel.SkyDBDataReaderClose();
+
+            CompanyRepository.GetCompany(companyID, true);
+            TerminalRepository.GetTerminal(terminalID);
+            UserRepository.GetUser(userID);
+
+            SharedModel.TranslationsList = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>();
+            SharedModel.SkyDBCommand = SharedModel.NewSkyDBCommand("SELECT OriginalText, TranslatedText FROM Translations WHERE LanguageID=@LanguageID");
+            SharedModel.AddSkyDBParameter(ref SharedModel.SkyDBCommand, "@LanguageID", SharedModel.currentUser.DefaultLanguage ?? "");
+            SharedModel.SkyDBDataReader = SharedModel.SkyDBCommand.ExecuteReader();
+            while (SharedModel.SkyDBDataReader.Read())
+            {
+                SharedModel.TranslationsList.Add(new System.Collections.Generic.KeyValuePair<string, string>(SharedModel.SkyDBDataReader["OriginalText"].ToString(), SharedModel.SkyDBDataReader["TranslatedText"].ToString()));
+            }
+            SharedModel.SkyDBDataReaderClose();
+
+            SharedModel.SkyDBDataReader = SharedModel.SqlReader("SELECT AppUpdateVersion FROM AppStatusHistory ORDER BY HistoryID DESC LIMIT 1", ref SharedModel.SkyDBDataReader);
+            SharedModel.appUpdateVersion = SharedModel.SkyDBDataReader.Read() ? SharedModel.SkyDBDataReader["AppUpdateVersion"].ToString() : string.Empty;
+            SharedModel.SkyDBDataReaderClose();
+        }
+    }
+}

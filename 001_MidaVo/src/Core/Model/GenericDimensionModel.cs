@@ -1,0 +1,9 @@
+namespace MidaVo.Core.Model
+{
+    /// <summary>
+    /// One size/colour item of the temporary basket.
+    /// </summary>
+    public class GenericDimensionModel
+    {
+    }
+}
