@@ -31,25 +31,15 @@ namespace MidaVo.Tests
         public static string AppDirectory => Path.GetDirectoryName(AppAssembly);
         public static string Database => Path.Combine(Home, "MidaVo.db");
 
-        /// <summary>Runs SQL on the app's database; values are given as @p0, @p1, ...</summary>
-        public static void Sql(string sql, params object[] values)
-        {
-            _ = Host;
-            using (var connection = new SqliteConnection("Data Source=" + Database))
-            {
-                connection.Open();
-                using (var command = new SqliteCommand(sql, connection))
-                {
-                    for (int i = 0; i < values.Length; i++) command.Parameters.Add(new SqliteParameter("@p" + i, values[i]));
-                    command.ExecuteNonQuery();
-                }
-            }
-        }
+        /// <summary>Runs SQL on the app's database (or another); values are given as @p0, @p1, ...</summary>
+        public static void Sql(string sql, params object[] values) { SqlOn(Database, sql, values); }
 
-        public static object Scalar(string sql, params object[] values)
+        public static object Scalar(string sql, params object[] values) => SqlOn(Database, sql, values);
+
+        public static object SqlOn(string database, string sql, params object[] values)
         {
             _ = Host;
-            using (var connection = new SqliteConnection("Data Source=" + Database))
+            using (var connection = new SqliteConnection("Data Source=" + database))
             {
                 connection.Open();
                 using (var command = new SqliteCommand(sql, connection))

@@ -160,8 +160,7 @@ namespace MidaVo.Droid.Adapters
 
         public int GetSectionForPosition(int position)
         {
-            // Every position reports section 1, whatever its Index.
-            return 1;
+            return Array.IndexOf(sections, items[position].Index);
         }
 
         public Java.Lang.Object[] GetSections()
