@@ -34,19 +34,28 @@ namespace MidaVo.Tests
         /// <summary>Runs SQL on the app's database (or another); values are given as @p0, @p1, ...</summary>
         public static void Sql(string sql, params object[] values) { SqlOn(Database, sql, values); }
 
-        public static object Scalar(string sql, params object[] values) => SqlOn(Database, sql, values);
+        public static object Scalar(string sql, params object[] values) => SqlOn(Database, sql, values, true);
 
-        public static object SqlOn(string database, string sql, params object[] values)
+        public static object SqlOn(string database, string sql, object[] values, bool scalar = false)
         {
             _ = Host;
-            using (var connection = new SqliteConnection("Data Source=" + database))
+            // The app's own database is written through the app's connection, as its screens do.
+            bool own = database == Database && MidaVo.Core.Model.SharedModel.openConn();
+            var connection = own ? MidaVo.Core.Model.SharedModel.SkyDBConnection : new SqliteConnection("Data Source=" + database);
+            try
             {
-                connection.Open();
+                if (!own) connection.Open();
                 using (var command = new SqliteCommand(sql, connection))
                 {
                     for (int i = 0; i < values.Length; i++) command.Parameters.Add(new SqliteParameter("@p" + i, values[i]));
-                    return command.ExecuteScalar();
+                    if (scalar) return command.ExecuteScalar();
+                    command.ExecuteNonQuery();
+                    return null;
                 }
+            }
+            finally
+            {
+                if (!own) connection.Dispose();
             }
         }
 

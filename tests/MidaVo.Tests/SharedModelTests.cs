@@ -12,7 +12,8 @@ namespace MidaVo.Tests
     {
         public SharedModelTests()
         {
-            App.Sql("DELETE FROM AppParameters; DELETE FROM DynamicFileSettings; DELETE FROM Translations");
+            Session.Load();
+            App.Sql("DELETE FROM DynamicFileSettings");
         }
 
         [Fact]
@@ -73,7 +74,7 @@ namespace MidaVo.Tests
         public void ParametersAndTranslationsComeFromTheSessionLoad()
         {
             App.Sql("INSERT INTO AppParameters (ParameterID, StringValue, BitValue) VALUES ('WEBUPDATES_URL', 'http://127.0.0.1/upd/', 0), ('USES_WORKCICLES', '', 1)");
-            App.Sql("INSERT INTO Translations (LanguageID, OriginalText, TranslatedText) VALUES ('', 'apagar', 'delete')");
+            App.Sql("INSERT INTO Translations (LanguageID, OriginalText, TranslatedText) VALUES ('PT', 'apagar', 'delete')");
             GeneralHelpers.LoadAppStatus(false);
 
             Assert.True(SharedModel.GetAppParameter("USES_WORKCICLES").BitValue);

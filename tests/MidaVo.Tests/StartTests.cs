@@ -10,9 +10,9 @@ namespace MidaVo.Tests
     /// <summary>The start (Application, then MainView) and the main list.</summary>
     public class StartTests
     {
-        const string MainMenu = "INSERT INTO UILists (ID, ProfileID, DisplayName, TemplateIndex, SelectedTemplateIndex, ItemHeight, DisplaymaximumSearchItems) VALUES ('MAINMENU', '', 'Menu', 0, 0, 80, 50); " +
+        static string MainMenu(string profile) => "INSERT INTO UILists (ID, ProfileID, DisplayName, TemplateIndex, SelectedTemplateIndex, ItemHeight, DisplaymaximumSearchItems) VALUES ('MAINMENU', '" + profile + "', 'Menu', 0, 0, 80, 50); " +
             "INSERT INTO UIListSearchesItems (ListID, ProfileID, ID, IsActive, DisplayOrder, DisplayName, Query, IsDefault, AutoSearch) VALUES " +
-            "('MAINMENU', '', 'S1', 1, 1, 'Tudo', 'SELECT EntityID AS ID, Name AS LINE1, ''[#COMPANY#]'' AS LINE2 FROM Entity ORDER BY Name', 1, 0)";
+            "('MAINMENU', '" + profile + "', 'S1', 1, 1, 'Tudo', 'SELECT EntityID AS ID, Name AS LINE1, ''[#COMPANY#]'' AS LINE2 FROM Entity ORDER BY Name', 1, 0)";
 
         [Fact]
         public void FirstStartMakesTheDatabaseAndTheNextStartKeepsItAndLoadsTheSession()
@@ -24,8 +24,8 @@ namespace MidaVo.Tests
             Assert.True(File.Exists(database));
             Assert.True(File.Exists(Path.Combine(home, "SKIN", "LightFlatBlue", "NavigationBar.png")));
 
-            App.SqlOn(database, MainMenu + "; INSERT INTO Entity (EntityID, Name) VALUES ('E1', 'Ana'), ('E2', 'Bruno'); " +
-                "INSERT INTO Company (CompanyID, CompanyName) VALUES ('C1', 'Company 1'); UPDATE AppStatus SET CompanyID = 'C1'");
+            App.SqlOn(database, MainMenu("") + "; INSERT INTO Entity (EntityID, Name) VALUES ('E1', 'Ana'), ('E2', 'Bruno'); " +
+                "INSERT INTO Company (CompanyID, CompanyName) VALUES ('C1', 'Company 1'); UPDATE AppStatus SET CompanyID = 'C1'", new object[0]);
             string screen = App.RunHost(home);
 
             Assert.Contains("== MainView \"Menu\"", screen);
@@ -38,7 +38,8 @@ namespace MidaVo.Tests
         [Fact]
         public void MainViewListsTheRowsOfItsList()
         {
-            App.Sql("DELETE FROM UILists; DELETE FROM UIListSearchesItems; DELETE FROM Entity; " + MainMenu);
+            Session.Load();
+            App.Sql("DELETE FROM UILists; DELETE FROM UIListSearchesItems; DELETE FROM Entity; " + MainMenu("P1"));
             App.Sql("INSERT INTO Entity (EntityID, Name) VALUES ('E2', 'Zeca'), ('E1', 'Maria')");
 
             App.Host.Run("start:MainView");

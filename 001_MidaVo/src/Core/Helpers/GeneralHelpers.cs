@@ -45,12 +45,12 @@ namespace MidaVo.Core.Helpers
 
         /// <summary>
         /// The translation of text for the current language, or text itself; #1#..#4# are then
-        /// replaced by the arguments.
+        /// replaced by the arguments and "/n", the texts' line break, by a new line.
         /// </summary>
         public static string translate(string text, string arg1 = "", string arg2 = "", string arg3 = "", string arg4 = "", bool toUpper = false)
         {
             string translated = SharedModel.TranslationsList.Where(w => w.Key == text).Select(s => s.Value).FirstOrDefault() ?? text;
-            translated = translated.Replace("#1#", arg1).Replace("#2#", arg2).Replace("#3#", arg3).Replace("#4#", arg4);
+            translated = translated.Replace("#1#", arg1).Replace("#2#", arg2).Replace("#3#", arg3).Replace("#4#", arg4).Replace("/n", Environment.NewLine);
             return toUpper ? translated.ToUpper() : translated;
         }
 
