@@ -438,6 +438,7 @@ namespace MidaVo.Core.Repository
                 // 1 throw, and this method then returns null.
                 string documentID = doc.Split('|')[0];
                 string docNumber = doc.Split('|')[1];
+                SharedModel.CurrentCarriageDocumentNumber = docNumber;
 
                 // Returns the same header object, not a reloaded document.
                 return header;

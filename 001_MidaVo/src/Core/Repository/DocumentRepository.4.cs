@@ -28,10 +28,8 @@ namespace MidaVo.Core.Repository {
                         // Take(1) keeps a second match from making Single throw.
                         exists = (from line in header.DocumentLines where !line.IsDeleted && line.ArticleId.Equals(DocLine.ArticleId) && line.DimensionCollumnId.Equals(DocLine.DimensionCollumnId) && line.DimensionRowId.Equals(DocLine.DimensionRowId) && line.SerialNumber.Equals(DocLine.SerialNumber) && line.Lot.Equals(DocLine.Lot) && line.LotExpirationDate.Equals(DocLine.LotExpirationDate) select line.LineNumber).Take(1).Single();
                         DocLine.Quantity += QuantityToAdd;
-                        // Line numbers are used as 1-based list positions here, so this only hits
-                        // the right element while LineNumber equals index + 1 for every line in
-                        // the list.
-                        header.DocumentLines[exists - 1].Quantity = DocLine.Quantity;
+                        int index = header.DocumentLines.ToList().FindIndex(line => line.LineNumber == exists);
+                        header.DocumentLines[index].Quantity = DocLine.Quantity;
                         // A removal that brings the merged quantity to exactly zero marks the line
                         // deleted instead of removing it, so the UPDATE below writes IsDeleted and
                         // the row stays in the table.
@@ -42,7 +40,7 @@ namespace MidaVo.Core.Repository {
                         DocLine.LineNumber = exists;
                         // The incoming object replaces the existing entry, so later changes to
                         // DocLine show up in header.DocumentLines.
-                        header.DocumentLines[exists - 1] = DocLine;
+                        header.DocumentLines[index] = DocLine;
                     } catch (Exception) {
                         // No matching line: the quantity becomes just the amount added, with no
                         // merge. exists stays -1, so a new line number is assigned below.
