@@ -89,13 +89,12 @@ namespace MidaVo.Core.Model
         private int _InterestExceededDays = 0;
         private decimal _InterestRate = decimal.Zero;
         /// <summary>
-        /// Counted in InterestTotalValue only when PayedDocumentInPaymentValue is above zero and
-        /// the signal is "+". The sum does not check IsToDelete.
+        /// Counted in InterestTotalValue only when PayedDocumentInPaymentValue is above zero, the
+        /// signal is "+" and the line is not flagged IsToDelete.
         /// </summary>
         private decimal _InterestValue = 0;
         /// <summary>
-        /// A flagged line stays in the list. DocumentValue skips it, but DocumentGrossValue and
-        /// InterestTotalValue still count it.
+        /// A flagged line stays in the list; the receipt totals skip it.
         /// </summary>
         private bool _IsToDelete = false;
 

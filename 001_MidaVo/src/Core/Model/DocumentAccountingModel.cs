@@ -337,10 +337,9 @@ namespace MidaVo.Core.Model
             get
             {
 
-                // Same sum as DocumentValue but without interest, and it also counts lines flagged
-                // IsToDelete. The two match only when no line is flagged and there is no interest.
-                return Math.Round(DocumentAccountingLines.Where(line => line.PayedDocumentSignal == "+").Select(line => line.PayedDocumentInPaymentValue).Sum()
-                         - DocumentAccountingLines.Where(line => line.PayedDocumentSignal == "-").Select(line => line.PayedDocumentInPaymentValue).Sum(),
+                // Same sum as DocumentValue but without interest.
+                return Math.Round(DocumentAccountingLines.Where(line => line.PayedDocumentSignal == "+" && !line.IsToDelete).Select(line => line.PayedDocumentInPaymentValue).Sum()
+                         - DocumentAccountingLines.Where(line => line.PayedDocumentSignal == "-" && !line.IsToDelete).Select(line => line.PayedDocumentInPaymentValue).Sum(),
                     SharedModel.currentCompany.OfficialCurrency.DisplayDecimalDigits);
             }
             set
@@ -663,11 +662,11 @@ namespace MidaVo.Core.Model
         {
             get {
 
-                // Lines contribute interest only when something is being paid on them and their
-                // signal is "+". Lines marked "-" never add interest, even with an InterestValue
-                // set.
+                // Lines contribute interest only when something is being paid on them, their
+                // signal is "+" and they are not flagged IsToDelete. Lines marked "-" never add
+                // interest, even with an InterestValue set.
                 decimal linesInterstTotal = DocumentAccountingLines.Where(line => line.PayedDocumentInPaymentValue > decimal.Zero &&
-                       line.PayedDocumentSignal == "+").Select(line=>line.InterestValue).Sum();
+                       line.PayedDocumentSignal == "+" && !line.IsToDelete).Select(line=>line.InterestValue).Sum();
 
                 // Payment interest uses the same filter as InterestPaymentsValue, but the two sums
                 // are added before rounding. Example: line interest 1.255 plus payment interest

@@ -9,8 +9,8 @@ namespace MidaVo.Core.Repository
 	{
 		/// <summary>
 		/// Stores a new counter row through the command passed in, which is replaced by a new
-		/// command on the shared connection. All four date columns get the current time, not the
-		/// model's dates.
+		/// command on the shared connection. LastDocumenDate is the model's document date, which
+		/// keys the row for UpdateCounter; the other date columns get the current time.
 		/// </summary>
 		public static bool InsertNewCounter(NumberingCountersModel numberCounter, ref SqliteCommand TransactCMD)
 		{
@@ -70,7 +70,7 @@ namespace MidaVo.Core.Repository
 				SharedModel.AddSkyDBParameter(ref TransactCMD, "LastGeneratedNumber", numberCounter.LastGeneratedNumber);
 				SharedModel.AddSkyDBParameter(ref TransactCMD, "LastGeneratedHash", numberCounter.LastGeneratedHash);
 				SharedModel.AddSkyDBParameter(ref TransactCMD, "LastGeneratedDate", DateTime.Now);
-				SharedModel.AddSkyDBParameter(ref TransactCMD, "LastDocumenDate", DateTime.Now);
+				SharedModel.AddSkyDBParameter(ref TransactCMD, "LastDocumenDate", numberCounter.LastDocumenDate);
 				SharedModel.AddSkyDBParameter(ref TransactCMD, "CreationDate", DateTime.Now);
 				SharedModel.AddSkyDBParameter(ref TransactCMD, "CreationUser", SharedModel.currentUser.UserID);
 				SharedModel.AddSkyDBParameter(ref TransactCMD, "UpdateDate", DateTime.Now);
@@ -280,9 +280,9 @@ namespace MidaVo.Core.Repository
 				else
 				{
 					m_NumberingCounter.CompanyID = Company_ID;
-					m_NumberingCounter.Year = DateTime.Now.Year;
-					m_NumberingCounter.Month = DateTime.Now.Month;
-					m_NumberingCounter.Day = DateTime.Now.Day;
+					m_NumberingCounter.Year = DocumentDate.Year;
+					m_NumberingCounter.Month = DocumentDate.Month;
+					m_NumberingCounter.Day = DocumentDate.Day;
 					m_NumberingCounter.DocumentTypeID = DocumentType_ID;
 					m_NumberingCounter.NumberingSerieID = numberSeries.SerieID;
 					m_NumberingCounter.LastNumber = 0;
@@ -292,7 +292,7 @@ namespace MidaVo.Core.Repository
 					m_NumberingCounter.UserID = User_ID;
 					m_NumberingCounter.TerminalID = Terminal_ID;
 					m_NumberingCounter.LastGeneratedDate = DateTime.Now;
-					m_NumberingCounter.LastDocumenDate = DateTime.Now;
+					m_NumberingCounter.LastDocumenDate = DocumentDate;
 					m_NumberingCounter.ATCUD = "0";
 				}
 
