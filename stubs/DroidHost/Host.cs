@@ -88,7 +88,8 @@ namespace DroidHost
         }
 
         Type FindActivityType(string name) =>
-            app.GetTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && (t.Name == name || t.FullName == name))
+            new[] { app }.Concat(AppDomain.CurrentDomain.GetAssemblies()).SelectMany(a => a.GetTypes())
+                .FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && (t.Name == name || t.FullName == name))
             ?? throw new ArgumentException("No activity " + name);
 
         void SetStatic(string path, string value)
@@ -171,6 +172,13 @@ namespace DroidHost
             {
                 var found = roots.SelectMany(Walk).FirstOrDefault(match);
                 if (found != null) return found;
+            }
+            // An unnamed view: its class and its place among the views of that class, e.g. ImageButton[1].
+            var indexed = System.Text.RegularExpressions.Regex.Match(name, @"^(\w+)\[(\d+)\]$");
+            if (indexed.Success)
+            {
+                var view = roots.SelectMany(Walk).Where(v => v.GetType().Name == indexed.Groups[1].Value).ElementAtOrDefault(int.Parse(indexed.Groups[2].Value));
+                if (view != null) return view;
             }
             throw new ArgumentException("No view named " + name + " on " + CurrentActivity?.GetType().Name);
         }

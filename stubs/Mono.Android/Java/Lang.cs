@@ -100,6 +100,11 @@ namespace Java.Lang
         public RuntimeException(string message) : base(message) { }
     }
 
+    public class IllegalArgumentException : RuntimeException
+    {
+        public IllegalArgumentException(string message) : base(message) { }
+    }
+
     public class Thread : Object
     {
         public static void Sleep(long millis) { System.Threading.Thread.Sleep((int)millis); }

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 using MidaVo.Core.Model;
 using MidaVo.Core.Repository;
@@ -104,6 +105,69 @@ namespace MidaVo.Core.Helpers
                 if (reader.GetName(i).Equals(columnName, StringComparison.OrdinalIgnoreCase)) return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// Keeps the chosen printer (name and address) so that the next start loads it.
+        /// </summary>
+        public static void SaveSettings()
+        {
+            SharedModel.SkyDBCommand = SharedModel.NewSkyDBCommand("UPDATE AppStatus SET PrinterName = @PrinterName, PrinterMacAddress = @PrinterMacAddress");
+            SharedModel.AddSkyDBParameter(ref SharedModel.SkyDBCommand, "@PrinterName", SharedModel.CurrentPrinterName);
+            SharedModel.AddSkyDBParameter(ref SharedModel.SkyDBCommand, "@PrinterMacAddress", SharedModel.CurrentMacAddressPrinter);
+            SharedModel.SqlExecuteCommand(SharedModel.SkyDBCommand);
+        }
+
+        /// <summary>
+        /// The print format tags as printer commands (in the #CHAR(n) notation): [#R#] regular,
+        /// [#B#] bold, [#U#] underline, [#I#] inverse; each tag replaces the mode before it.
+        /// </summary>
+        public static string ReplacePrintCommands(string text)
+        {
+            return text.Replace("[#R#]", "#CHAR(27)E#CHAR(0)#CHAR(27)-#CHAR(0)#CHAR(29)B#CHAR(0)")
+                .Replace("[#B#]", "#CHAR(27)E#CHAR(1)#CHAR(27)-#CHAR(0)#CHAR(29)B#CHAR(0)")
+                .Replace("[#U#]", "#CHAR(27)E#CHAR(0)#CHAR(27)-#CHAR(1)#CHAR(29)B#CHAR(0)")
+                .Replace("[#I#]", "#CHAR(27)E#CHAR(0)#CHAR(27)-#CHAR(0)#CHAR(29)B#CHAR(1)");
+        }
+
+        /// <summary>
+        /// Each marker followed by "(n)" becomes the character n, e.g. "#CHAR(29)" with the marker
+        /// "#CHAR".
+        /// </summary>
+        public static string ReplaceCharsInString(string text, string marker)
+        {
+            return Regex.Replace(text, Regex.Escape(marker) + @"\((\d+)\)", m => ((char)int.Parse(m.Groups[1].Value)).ToString());
+        }
+
+        /// <summary>
+        /// [#BARCODE#]data[#/BARCODE#] as the printer's CODE39 barcode commands (#CHAR(n) notation):
+        /// height, width, font and text below, then the data.
+        /// </summary>
+        public static void ReplacePrintBarcodeCommands(string text, out string result)
+        {
+            result = ReplaceTagged(text, "BARCODE", data =>
+                "#CHAR(29)h#CHAR(80)#CHAR(29)w#CHAR(1)#CHAR(29)f#CHAR(0)#CHAR(29)H#CHAR(2)" +
+                "#CHAR(29)k#CHAR(69)#CHAR(" + data.Length + ")" + data + "#CHAR(0)#CHAR(13)#CHAR(10)" +
+                "#CHAR(29)d#CHAR(3)#CHAR(13)#CHAR(10)#CHAR(29)@");
+        }
+
+        /// <summary>
+        /// [#QRCODE#]data[#/QRCODE#] as the printer's QR code commands (#CHAR(n) notation): model 2,
+        /// module size, error correction, the data stored, then printed.
+        /// </summary>
+        public static void ReplacePrintQRCodeCommands(string text, out string result)
+        {
+            result = ReplaceTagged(text, "QRCODE", data =>
+            {
+                int length = data.Length + 3;
+                return "#CHAR(29)(k#CHAR(4)#CHAR(0)1A2#CHAR(0)" + "#CHAR(29)(k#CHAR(3)#CHAR(0)1C#CHAR(3)" + "#CHAR(29)(k#CHAR(3)#CHAR(0)1E1" +
+                    "#CHAR(29)(k#CHAR(" + length % 256 + ")#CHAR(" + length / 256 + ")1P0" + data + "#CHAR(29)(k#CHAR(3)#CHAR(0)1Q0";
+            });
+        }
+
+        static string ReplaceTagged(string text, string tag, Func<string, string> commands)
+        {
+            return Regex.Replace(text, @"\[#" + tag + @"#\](.*?)\[#/" + tag + @"#\]", m => commands(m.Groups[1].Value), RegexOptions.Singleline);
         }
 
         /// <summary>

@@ -12,22 +12,40 @@ namespace MidaVo.Droid
 
         public partial class Id
         {
+            public const int btn_refresh_devices = 0x7f070005;
+            public const int btnSave = 0x7f07000e;
+            public const int btnSave1 = 0x7f07000d;
+            public const int btnSearchPrinter = 0x7f07000b;
+            public const int btnTestPrinter = 0x7f07000c;
             public const int image1 = 0x7f070000;
             public const int lstMain = 0x7f070001;
+            public const int MainLayout = 0x7f07000f;
+            public const int new_devices = 0x7f070007;
             public const int OptionsContainer = 0x7f070002;
+            public const int paired_devices = 0x7f070006;
             public const int text2 = 0x7f070003;
             public const int text3 = 0x7f070004;
+            public const int title_new_devices = 0x7f070009;
+            public const int title_paired_devices = 0x7f070008;
+            public const int txtPrinterName = 0x7f07000a;
         }
 
         public partial class Layout
         {
+            public const int device_list = 0x7f030003;
+            public const int device_name = 0x7f030004;
             public const int ListItemField = 0x7f030000;
             public const int ListItemField2 = 0x7f030001;
             public const int MainView = 0x7f030002;
+            public const int PrinterSettings = 0x7f030005;
         }
 
         public partial class Style
         {
+            public const int AppTheme = 0x7f0b0000;
+            public const int AppThemeLight = 0x7f0b0001;
+            public const int LightBlackTheme = 0x7f0b0003;
+            public const int LightflatBlueTheme = 0x7f0b0002;
         }
     }
 }

@@ -12,30 +12,20 @@ using Android.Graphics.Drawables;
 using Android.Graphics;
 using Android.Util;
 using Android.Content.Res;
-using Java.Math;
-using Android.Graphics.Pdf;
 using Android.Runtime;
 using MidaVo.Core.Model;
 using MidaVo.Core.Helpers;
 using System.Linq;
 using System.IO;
 using System.Text;
-using TimesSquare;
 using Mono.Data.Sqlite;
 using System.Data;
 using MidaVo.Droid.Helpers;
 using Java.Lang;
 using IntentFlags = Android.Content.ActivityFlags;
-using static Android.Provider.CallLog;
-using static Android.Icu.Text.CaseMap;
-using static Android.Provider.MediaStore.Audio;
-using static Android.Content.ClipData;
-using static Android.Provider.Contacts.People;
 using static Android.Graphics.Paint;
-using static Android.InputMethodServices.Keyboard;
 using static MidaVo.Core.Helpers.GeneralHelpers;
 using static Android.Content.Res.Resources;
-using Android.Views.InputMethods;
 
 namespace MidaVo.Droid.Screens.Communication
 {
@@ -522,7 +512,7 @@ namespace MidaVo.Droid.Screens.Communication
                 GeneralHelpers.ReplacePrintQRCodeCommands(strPrintValues, out strPrintValues);
 
                 // The "#CHAR" marker passed here is the same notation that getBarcodeStr emits.
-                byte[] valuesPrint = SharedModel.CurrentPrintEncoding.GetBytes(GeneralHelpers.ReplaceCharsInString( GeneralHelpers.ReplacePrintCommands(SharedModel.CurrentPrintEncoding.GetString( blist.ToArray())),"#CHAR")); 
+                byte[] valuesPrint = SharedModel.CurrentPrintEncoding.GetBytes(GeneralHelpers.ReplaceCharsInString( GeneralHelpers.ReplacePrintCommands(strPrintValues),"#CHAR")); 
 
                 // find blurtooth
                 BluetoothAdapter mBluetoothAdapter = BluetoothAdapter.DefaultAdapter;
