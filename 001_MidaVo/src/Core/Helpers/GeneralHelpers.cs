@@ -170,6 +170,60 @@ namespace MidaVo.Core.Helpers
             return Regex.Replace(text, @"\[#" + tag + @"#\](.*?)\[#/" + tag + @"#\]", m => commands(m.Groups[1].Value), RegexOptions.Singleline);
         }
 
+        public enum UpdateTypeEnum { User, Company, Standard, App }
+
+        /// <summary>
+        /// Downloads folderUri/fileName into localFolder, reporting (file, percent) as it goes;
+        /// onCompleted runs only after a successful download. A failure is logged.
+        /// </summary>
+        public static void DownloadFile2(string folderUri, string fileName, string localFolder, Action<string, double> onProgress, Action onCompleted)
+        {
+            try
+            {
+                Directory.CreateDirectory(localFolder);
+                string target = Path.Combine(localFolder, fileName);
+                var request = System.Net.WebRequest.Create(folderUri.TrimEnd('/') + "/" + fileName);
+                using (var response = request.GetResponse())
+                using (var source = response.GetResponseStream())
+                using (var file = File.Create(target + ".part"))
+                {
+                    byte[] buffer = new byte[8192];
+                    long done = 0;
+                    int read;
+                    while ((read = source.Read(buffer, 0, buffer.Length)) > 0)
+                    {
+                        file.Write(buffer, 0, read);
+                        done += read;
+                        onProgress?.Invoke(fileName, response.ContentLength > 0 ? 100.0 * done / response.ContentLength : 0);
+                    }
+                }
+                File.Delete(target);
+                File.Move(target + ".part", target);
+            }
+            catch (Exception ex)
+            {
+                SaveToLog(ex.Message + " - " + folderUri + "/" + fileName, "DownloadFile2", true);
+                return;
+            }
+            onCompleted?.Invoke();
+        }
+
+        /// <summary>
+        /// Compares versions such as "2.4.0.17" part by part, numbers as numbers ("2.4.0.9" is
+        /// older than "2.4.0.17"); a missing part counts as 0.
+        /// </summary>
+        public static int CompareVersions(string version, string other)
+        {
+            string[] a = (version ?? "").Split('.'), b = (other ?? "").Split('.');
+            for (int i = 0; i < Math.Max(a.Length, b.Length); i++)
+            {
+                string x = i < a.Length ? a[i] : "0", y = i < b.Length ? b[i] : "0";
+                int compared = long.TryParse(x == "" ? "0" : x, out long nx) && long.TryParse(y == "" ? "0" : y, out long ny) ? nx.CompareTo(ny) : string.CompareOrdinal(x, y);
+                if (compared != 0) return compared;
+            }
+            return 0;
+        }
+
         /// <summary>
         /// Loads the session from the database: parameters, update locations, the current company,
         /// terminal and user, their language's translations, the printer and the data version.

@@ -16,11 +16,15 @@ namespace MidaVo.Droid
             public const int btnSave = 0x7f07000e;
             public const int btnSave1 = 0x7f07000d;
             public const int btnSearchPrinter = 0x7f07000b;
+            public const int btnSynchronize = 0x7f070012;
             public const int btnTestPrinter = 0x7f07000c;
             public const int image1 = 0x7f070000;
+            public const int lblAppVersion = 0x7f070011;
+            public const int lblStatus = 0x7f070013;
             public const int lstMain = 0x7f070001;
             public const int MainLayout = 0x7f07000f;
             public const int new_devices = 0x7f070007;
+            public const int operationLayout = 0x7f070010;
             public const int OptionsContainer = 0x7f070002;
             public const int paired_devices = 0x7f070006;
             public const int text2 = 0x7f070003;
@@ -34,6 +38,7 @@ namespace MidaVo.Droid
         {
             public const int device_list = 0x7f030003;
             public const int device_name = 0x7f030004;
+            public const int GetWebUpdatesLayout = 0x7f030006;
             public const int ListItemField = 0x7f030000;
             public const int ListItemField2 = 0x7f030001;
             public const int MainView = 0x7f030002;
@@ -45,7 +50,9 @@ namespace MidaVo.Droid
             public const int AppTheme = 0x7f0b0000;
             public const int AppThemeLight = 0x7f0b0001;
             public const int LightBlackTheme = 0x7f0b0003;
+            public const int LightFlatBlueSkin = 0x7f0b0004;
             public const int LightflatBlueTheme = 0x7f0b0002;
+            public const int SkyMobileBlueSkin = 0x7f0b0005;
         }
     }
 }

@@ -10,13 +10,11 @@ using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
 using Android.Graphics.Drawables;
-using Android.Media;
 using Android.OS;
 using Android.Runtime;
 using Android.Text;
 using Android.Util;
 using Android.Views;
-using Android.Views.InputMethods;
 using Android.Webkit;
 using Android.Widget;
 using MidaVo.Core.Helpers;
@@ -27,6 +25,8 @@ using MidaVo.Droid.Screens.Main;
 
 namespace MidaVo.Droid.Screens.Communication
 {
+    using Core = global::MidaVo.Core;
+
     /// <summary>
     /// Visualizador das actualições
     /// </summary>
@@ -483,9 +483,8 @@ namespace MidaVo.Droid.Screens.Communication
                         }
                         else
                         {
-                            webBrowser.LoadUrl(urlUpdate);
-
                             this.RunOnUiThread(() => {
+                                webBrowser.LoadUrl(urlUpdate);
                                 this.webBrowser.Visibility = ViewStates.Visible;
                             });
 
@@ -510,9 +509,8 @@ namespace MidaVo.Droid.Screens.Communication
                         }
                         else
                         {
-                            webBrowser.LoadUrl(urlUpdate);
-
                             this.RunOnUiThread(() => {
+                                webBrowser.LoadUrl(urlUpdate);
                                 this.webBrowser.Visibility = ViewStates.Visible;
                             });
                         }
@@ -523,9 +521,8 @@ namespace MidaVo.Droid.Screens.Communication
 
                         if (urlUpdate != string.Empty)
                         {
-                            webBrowser.LoadUrl(urlUpdate);
-
                             this.RunOnUiThread(() => {
+                                webBrowser.LoadUrl(urlUpdate);
                                 this.webBrowser.Visibility = ViewStates.Visible;
                             });
 
@@ -556,7 +553,7 @@ namespace MidaVo.Droid.Screens.Communication
                 while (streamReader.Peek() >= 0)
                 {
                     splittedLine = (streamReader.ReadLine()).Split('|');
-                    if (splittedLine[0] == "APPVERSION" && string.Compare(splittedLine[1], Core.Model.SharedModel.appUpdateVersion, System.StringComparison.Ordinal) > 0)
+                    if (splittedLine[0] == "APPVERSION" && GeneralHelpers.CompareVersions(splittedLine[1], Core.Model.SharedModel.appUpdateVersion) > 0)
                     {
                         //Adiciona às actualizações disponíveis
                         this.AvailableUpdatesList.Add(splittedLine[1]);
@@ -566,7 +563,7 @@ namespace MidaVo.Droid.Screens.Communication
 
                 if (AvailableUpdatesList.Count() > 0)
                 {
-                    UpdateApplication(this.AvailableUpdatesList.OrderBy(w => w).Take(1).SingleOrDefault(), uri, type);
+                    UpdateApplication(this.AvailableUpdatesList.OrderBy(w => w, Comparer<string>.Create(GeneralHelpers.CompareVersions)).Take(1).SingleOrDefault(), uri, type);
                     return true;
                 }
                 else
@@ -629,7 +626,7 @@ namespace MidaVo.Droid.Screens.Communication
 
                     if (AvailableUpdatesList.Count > 0)
                     {
-                        UpdateApplication(this.AvailableUpdatesList.OrderBy(w => w).Take(1).SingleOrDefault(), uri, type);
+                        UpdateApplication(this.AvailableUpdatesList.OrderBy(w => w, Comparer<string>.Create(GeneralHelpers.CompareVersions)).Take(1).SingleOrDefault(), uri, type);
                     }
                     else
                     {
@@ -650,12 +647,12 @@ namespace MidaVo.Droid.Screens.Communication
                         }
                         else if (type == GeneralHelpers.UpdateTypeEnum.Company)
                         {
-                            GetAvailableUpdates(Core.Model.SharedModel.GetWebUpdateFolder() + "/STANDARD/", Core.Helpers.GeneralHelpers.UpdateTypeEnum.Company);
+                            GetAvailableUpdates(Core.Model.SharedModel.GetWebUpdateFolder() + "/STANDARD/", Core.Helpers.GeneralHelpers.UpdateTypeEnum.Standard);
 
                         }
                         else if (type == GeneralHelpers.UpdateTypeEnum.Standard)
                         {
-                            GetAppAvailableUpdates(uri, Core.Helpers.GeneralHelpers.UpdateTypeEnum.User);
+                            GetAvailableUpdates(uri, Core.Helpers.GeneralHelpers.UpdateTypeEnum.App);
                         }
                     }
 
@@ -683,7 +680,7 @@ namespace MidaVo.Droid.Screens.Communication
                 while (streamReader.Peek() >= 0)
                 {
                     splittedLine = (streamReader.ReadLine()).Split('|');
-                    if (splittedLine[0] == "EXECVERSION" && string.Compare(splittedLine[1], Core.Model.SharedModel.appVersion, System.StringComparison.Ordinal) > 0)
+                    if (splittedLine[0] == "EXECVERSION" && GeneralHelpers.CompareVersions(splittedLine[1], Core.Model.SharedModel.appVersion) > 0)
                     {
                         if (Core.Model.SharedModel.plataformEnum == Core.Model.SharedModel.PlataformEnum.IOS)
                         {
