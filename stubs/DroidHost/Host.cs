@@ -230,6 +230,7 @@ namespace DroidHost
             else if (view.Tag != null) text.Append(" tag=").Append(view.Tag);
             string state = view.Describe();
             if (state != "") text.Append(' ').Append(state);
+            if (!string.IsNullOrEmpty(view.ContentDescription)) text.Append(" [").Append(view.ContentDescription).Append(']');
             if (view.Visibility != ViewStates.Visible) text.Append(" (").Append(view.Visibility.ToString().ToLower()).Append(')');
             if (!view.Enabled) text.Append(" (disabled)");
             text.AppendLine();

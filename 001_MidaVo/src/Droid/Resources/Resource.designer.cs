@@ -13,13 +13,21 @@ namespace MidaVo.Droid
         public partial class Id
         {
             public const int btn_refresh_devices = 0x7f070005;
+            public const int btnDelete = 0x7f07001a;
+            public const int btnDetail = 0x7f070016;
+            public const int btnNew = 0x7f070018;
             public const int btnSave = 0x7f07000e;
             public const int btnSave1 = 0x7f07000d;
             public const int btnSearchPrinter = 0x7f07000b;
             public const int btnSynchronize = 0x7f070012;
             public const int btnTestPrinter = 0x7f07000c;
+            public const int btnToday = 0x7f070014;
+            public const int calendarTimeSquare = 0x7f070015;
             public const int image1 = 0x7f070000;
             public const int lblAppVersion = 0x7f070011;
+            public const int lblDelete = 0x7f07001b;
+            public const int lblDetail = 0x7f070017;
+            public const int lblNew = 0x7f070019;
             public const int lblStatus = 0x7f070013;
             public const int lstMain = 0x7f070001;
             public const int MainLayout = 0x7f07000f;
@@ -36,6 +44,7 @@ namespace MidaVo.Droid
 
         public partial class Layout
         {
+            public const int Calendar = 0x7f030007;
             public const int device_list = 0x7f030003;
             public const int device_name = 0x7f030004;
             public const int GetWebUpdatesLayout = 0x7f030006;
@@ -53,6 +62,8 @@ namespace MidaVo.Droid
             public const int LightFlatBlueSkin = 0x7f0b0004;
             public const int LightflatBlueTheme = 0x7f0b0002;
             public const int SkyMobileBlueSkin = 0x7f0b0005;
+            public const int Theme_BasicDark = 0x7f0b0007;
+            public const int Theme_LightFlatBlue = 0x7f0b0006;
         }
     }
 }

@@ -27,6 +27,7 @@ namespace Android.Views
         public Context Context { get; }
         public int Id { get; set; } = -1;
         public Java.Lang.Object Tag { get; set; }
+        public string ContentDescription { get; set; }
         public ViewStates Visibility { get; set; } = ViewStates.Visible;
         public bool Enabled { get; set; } = true;
         public bool Clickable { get; set; }

@@ -12,8 +12,6 @@ using Java.Util;
 using MidaVo.Droid.Helpers;
 using MidaVo.Core.Repository;
 using MidaVo.Core.Model;
-using MidaVo.Core.Model.Repository;
-using MidaVo.Core.Data;
 using MidaVo.Core.Helpers;
 using System.IO;
 using Android.Webkit;
@@ -61,6 +59,7 @@ namespace MidaVo.Droid.Screens.Main
             RequestedOrientation = AndroidHelpers.GetScreenOrentation(this);
             System.Threading.Thread.Sleep(100);                     
             SetContentView(Resource.Layout.Calendar);
+            datePicker = new DatePickerDialog(this, HandleDateSet, date.Year, date.Month - 1, date.Day);
             this.operationLayout = FindViewById<LinearLayout>(Resource.Id.operationLayout);
 
             btnToday = FindViewById<Button>(Resource.Id.btnToday);
