@@ -92,18 +92,36 @@ namespace DroidHost
                 .FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && (t.Name == name || t.FullName == name))
             ?? throw new ArgumentException("No activity " + name);
 
+        /// <summary>
+        /// Sets Type.Static, or a member of the object a static holds (Type.Static.Member...);
+        /// the value "new" makes a new object of the member's type.
+        /// </summary>
         void SetStatic(string path, string value)
         {
-            int dot = path.LastIndexOf('.');
-            string typeName = path.Substring(0, dot), member = path.Substring(dot + 1);
-            Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).FirstOrDefault(t => t != null)
-                ?? throw new ArgumentException("No type " + typeName);
-            const BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static;
-            FieldInfo field = type.GetField(member, flags);
-            PropertyInfo property = field == null ? type.GetProperty(member, flags) : null;
-            Type memberType = field?.FieldType ?? property?.PropertyType ?? throw new ArgumentException("No static " + path);
-            object converted = Convert(value, memberType);
-            if (field != null) field.SetValue(null, converted); else property.SetValue(null, converted);
+            string[] parts = path.Split('.');
+            const BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+            for (int split = parts.Length - 1; split > 0; split--)
+            {
+                string typeName = string.Join(".", parts.Take(split));
+                Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).FirstOrDefault(t => t != null);
+                if (type == null) continue;
+                object target = null;
+                for (int i = split; i < parts.Length; i++)
+                {
+                    FieldInfo field = type.GetField(parts[i], flags);
+                    PropertyInfo property = field == null ? type.GetProperty(parts[i], flags) : null;
+                    Type memberType = field?.FieldType ?? property?.PropertyType ?? throw new ArgumentException("No member " + parts[i] + " in " + path);
+                    if (i == parts.Length - 1)
+                    {
+                        object converted = value == "new" ? Activator.CreateInstance(memberType) : Convert(value, memberType);
+                        if (field != null) field.SetValue(target, converted); else property.SetValue(target, converted);
+                        return;
+                    }
+                    target = field != null ? field.GetValue(target) : property.GetValue(target);
+                    type = memberType;
+                }
+            }
+            throw new ArgumentException("No type in " + path);
         }
 
         static object Convert(string value, Type type)

@@ -871,6 +871,17 @@ CREATE TABLE DynamicFileSettings (
     Status TEXT NOT NULL DEFAULT 'NORMAL'
 );
 
+CREATE TABLE ForumMsg (
+    MsgID TEXT PRIMARY KEY,
+    ParentMsgID TEXT,
+    CompanyID TEXT,
+    FromUserID TEXT,
+    ToUserID TEXT,
+    Subject TEXT,
+    Description TEXT,
+    CreationDate DATETIME
+);
+
 CREATE TABLE ForumMsgUsers (
     CompanyID TEXT,
     UserID TEXT,

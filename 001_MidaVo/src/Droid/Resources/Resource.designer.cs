@@ -8,6 +8,7 @@ namespace MidaVo.Droid
         public partial class Drawable
         {
             public const int brokenimage = 0x7f020000;
+            public const int multiline_edittext_background = 0x7f020001;
         }
 
         public partial class Id
@@ -21,15 +22,20 @@ namespace MidaVo.Droid
             public const int btnSearchPrinter = 0x7f07000b;
             public const int btnSynchronize = 0x7f070012;
             public const int btnTestPrinter = 0x7f07000c;
+            public const int btnTo = 0x7f070021;
             public const int btnToday = 0x7f070014;
             public const int calendarTimeSquare = 0x7f070015;
             public const int image1 = 0x7f070000;
+            public const int lblAppointMessage = 0x7f070022;
             public const int lblAppVersion = 0x7f070011;
             public const int lblDelete = 0x7f07001b;
             public const int lblDetail = 0x7f070017;
             public const int lblNew = 0x7f070019;
             public const int lblStatus = 0x7f070013;
+            public const int lblSubject = 0x7f07001d;
+            public const int lblTo = 0x7f07001f;
             public const int lstMain = 0x7f070001;
+            public const int lstMultiList = 0x7f07001c;
             public const int MainLayout = 0x7f07000f;
             public const int new_devices = 0x7f070007;
             public const int operationLayout = 0x7f070010;
@@ -39,7 +45,10 @@ namespace MidaVo.Droid
             public const int text3 = 0x7f070004;
             public const int title_new_devices = 0x7f070009;
             public const int title_paired_devices = 0x7f070008;
+            public const int txtMessage = 0x7f070023;
+            public const int txtMessageSubject = 0x7f07001e;
             public const int txtPrinterName = 0x7f07000a;
+            public const int txtTo = 0x7f070020;
         }
 
         public partial class Layout
@@ -47,10 +56,12 @@ namespace MidaVo.Droid
             public const int Calendar = 0x7f030007;
             public const int device_list = 0x7f030003;
             public const int device_name = 0x7f030004;
+            public const int ForumMsgView = 0x7f030009;
             public const int GetWebUpdatesLayout = 0x7f030006;
             public const int ListItemField = 0x7f030000;
             public const int ListItemField2 = 0x7f030001;
             public const int MainView = 0x7f030002;
+            public const int MultiListView = 0x7f030008;
             public const int PrinterSettings = 0x7f030005;
         }
 
@@ -58,6 +69,8 @@ namespace MidaVo.Droid
         {
             public const int AppTheme = 0x7f0b0000;
             public const int AppThemeLight = 0x7f0b0001;
+            public const int CustomTheme_ConGesPlus = 0x7f0b0009;
+            public const int CustomTheme_WhiteNew = 0x7f0b0008;
             public const int LightBlackTheme = 0x7f0b0003;
             public const int LightFlatBlueSkin = 0x7f0b0004;
             public const int LightflatBlueTheme = 0x7f0b0002;
