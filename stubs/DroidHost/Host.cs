@@ -34,6 +34,7 @@ namespace DroidHost
         public Activity CurrentActivity => ActivityThread.Top;
         public IList<string> Toasts => ActivityThread.Toasts;
         public IList<string> StartedActivities => ActivityThread.StartedActivities;
+        public IList<Intent> SentIntents => ActivityThread.SentIntents;
         public IList<Exception> Crashes => ActivityThread.Crashes;
         public IEnumerable<Dialog> Dialogs => CurrentActivity?.Dialogs ?? Enumerable.Empty<Dialog>();
 
@@ -67,6 +68,24 @@ namespace DroidHost
                 case "answer": OnUiThread(() => Dialogs.Last().Press(arg)); break;
                 default: throw new ArgumentException("Unknown step: " + step);
             }
+            ActivityThread.WaitIdle();
+        }
+
+        /// <summary>The user follows a link on the page a web view shows.</summary>
+        public void FollowLink(string webView, string url)
+        {
+            OnUiThread(() => ((Android.Webkit.WebView)FindView(webView)).FollowLink(url));
+            ActivityThread.WaitIdle();
+        }
+
+        /// <summary>The page's script calls a method of an object the app gave the web view.</summary>
+        public void RunScript(string webView, string interfaceName, string method, params object[] arguments)
+        {
+            OnUiThread(() =>
+            {
+                var bridge = ((Android.Webkit.WebView)FindView(webView)).JavascriptInterfaces[interfaceName];
+                bridge.GetType().GetMethod(method).Invoke(bridge, arguments);
+            });
             ActivityThread.WaitIdle();
         }
 
@@ -237,9 +256,13 @@ namespace DroidHost
             }
             if (Toasts.Count > 0) text.AppendLine("toasts: " + string.Join(" | ", Toasts));
             text.AppendLine("started: " + string.Join(", ", StartedActivities));
+            foreach (var intent in SentIntents)
+                text.AppendLine("sent intent: " + intent.Action + " " + string.Join(" ", intent.Extras.values.Select(e => e.Key.Substring(e.Key.LastIndexOf('.') + 1) + "=" + (e.Value is string[] list ? string.Join(",", list) : Shorten(e.Value?.ToString())))));
             foreach (var crash in Crashes) text.AppendLine("CRASH: " + crash);
             return text.ToString();
         }
+
+        static string Shorten(string value) => value != null && value.Length > 60 ? value.Substring(0, 60).Replace("\n", " ") + "..." : value;
 
         static void Describe(View view, int depth, StringBuilder text)
         {

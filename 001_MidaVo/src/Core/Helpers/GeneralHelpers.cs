@@ -225,6 +225,49 @@ namespace MidaVo.Core.Helpers
         }
 
         /// <summary>
+        /// Deletes the files of the extension in the folder that are older than maxDays, then the
+        /// oldest beyond maxFiles. A missing folder is left alone.
+        /// </summary>
+        public static void ClearOldHistoryFiles(string folder, string extension, int maxDays, int maxFiles)
+        {
+            if (!Directory.Exists(folder)) return;
+            var files = new DirectoryInfo(folder).GetFiles("*." + extension).OrderByDescending(f => f.LastWriteTime).ToList();
+            foreach (var file in files.Where((f, i) => f.LastWriteTime < DateTime.Now.AddDays(-maxDays) || i >= maxFiles))
+            {
+                file.Delete();
+            }
+        }
+
+        /// <summary>
+        /// Fills the HTML template with the document's values: each [#Column#] becomes that
+        /// column of the document (ids: document type, document id) and the session variables are
+        /// replaced. A template whose language file is missing uses the user's language.
+        /// </summary>
+        public static bool GenerateHTML(string templateFile, string outHtmlFile, System.Collections.Generic.List<string> ids)
+        {
+            if (!File.Exists(templateFile)) templateFile = templateFile.Replace("[#LANGUAGE#]", SharedModel.currentUser.DefaultLanguage);
+            if (!File.Exists(templateFile)) return false;
+
+            string html = File.ReadAllText(templateFile);
+            SharedModel.SkyDBCommand = SharedModel.NewSkyDBCommand("SELECT * FROM Document WHERE DocTypeId = @DocTypeId AND DocumentID = @DocumentID");
+            SharedModel.AddSkyDBParameter(ref SharedModel.SkyDBCommand, "@DocTypeId", ids[0]);
+            SharedModel.AddSkyDBParameter(ref SharedModel.SkyDBCommand, "@DocumentID", ids[1]);
+            SharedModel.SkyDBDataReader = SharedModel.SkyDBCommand.ExecuteReader();
+            if (SharedModel.SkyDBDataReader.Read())
+            {
+                for (int i = 0; i < SharedModel.SkyDBDataReader.FieldCount; i++)
+                {
+                    html = Regex.Replace(html, Regex.Escape("[#" + SharedModel.SkyDBDataReader.GetName(i) + "#]"), SharedModel.SkyDBDataReader[i].ToString().Replace("$", "$$"), RegexOptions.IgnoreCase);
+                }
+            }
+            SharedModel.SkyDBDataReaderClose();
+
+            Directory.CreateDirectory(Path.GetDirectoryName(outHtmlFile));
+            File.WriteAllText(outHtmlFile, ReplaceCurrentVars(html));
+            return true;
+        }
+
+        /// <summary>
         /// Loads the session from the database: parameters, update locations, the current company,
         /// terminal and user, their language's translations, the printer and the data version.
         /// reload is true when an update has just changed the data.

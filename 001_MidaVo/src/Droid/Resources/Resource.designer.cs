@@ -14,7 +14,9 @@ namespace MidaVo.Droid
         public partial class Id
         {
             public const int btn_refresh_devices = 0x7f070005;
+            public const int btnClearPad = 0x7f07002b;
             public const int btnDelete = 0x7f07001a;
+            public const int btnDelSignature = 0x7f070026;
             public const int btnDetail = 0x7f070016;
             public const int btnNew = 0x7f070018;
             public const int btnSave = 0x7f07000e;
@@ -37,10 +39,14 @@ namespace MidaVo.Droid
             public const int lstMain = 0x7f070001;
             public const int lstMultiList = 0x7f07001c;
             public const int MainLayout = 0x7f07000f;
+            public const int mainLayout = 0x7f070027;
             public const int new_devices = 0x7f070007;
             public const int operationLayout = 0x7f070010;
             public const int OptionsContainer = 0x7f070002;
             public const int paired_devices = 0x7f070006;
+            public const int signature = 0x7f07002a;
+            public const int signaturePad = 0x7f070025;
+            public const int tableLayout1 = 0x7f070024;
             public const int text2 = 0x7f070003;
             public const int text3 = 0x7f070004;
             public const int title_new_devices = 0x7f070009;
@@ -48,7 +54,10 @@ namespace MidaVo.Droid
             public const int txtMessage = 0x7f070023;
             public const int txtMessageSubject = 0x7f07001e;
             public const int txtPrinterName = 0x7f07000a;
+            public const int txtSignatureName = 0x7f070028;
+            public const int txtSignatureObs = 0x7f070029;
             public const int txtTo = 0x7f070020;
+            public const int webView1 = 0x7f07002c;
         }
 
         public partial class Layout
@@ -56,24 +65,31 @@ namespace MidaVo.Droid
             public const int Calendar = 0x7f030007;
             public const int device_list = 0x7f030003;
             public const int device_name = 0x7f030004;
+            public const int DocumentConfirm = 0x7f03000a;
             public const int ForumMsgView = 0x7f030009;
+            public const int fullscreenbrowser = 0x7f03000c;
             public const int GetWebUpdatesLayout = 0x7f030006;
             public const int ListItemField = 0x7f030000;
             public const int ListItemField2 = 0x7f030001;
             public const int MainView = 0x7f030002;
             public const int MultiListView = 0x7f030008;
             public const int PrinterSettings = 0x7f030005;
+            public const int signpad = 0x7f03000b;
         }
 
         public partial class Style
         {
             public const int AppTheme = 0x7f0b0000;
+            public const int AppTheme_Light = 0x7f0b000c;
             public const int AppThemeLight = 0x7f0b0001;
             public const int CustomTheme_ConGesPlus = 0x7f0b0009;
             public const int CustomTheme_WhiteNew = 0x7f0b0008;
+            public const int FullScreenTheme_Black = 0x7f0b000d;
             public const int LightBlackTheme = 0x7f0b0003;
             public const int LightFlatBlueSkin = 0x7f0b0004;
             public const int LightflatBlueTheme = 0x7f0b0002;
+            public const int MyStyleBlueTheme = 0x7f0b000a;
+            public const int MyStyleWoodTheme = 0x7f0b000b;
             public const int SkyMobileBlueSkin = 0x7f0b0005;
             public const int Theme_BasicDark = 0x7f0b0007;
             public const int Theme_LightFlatBlue = 0x7f0b0006;

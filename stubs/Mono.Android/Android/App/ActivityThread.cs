@@ -20,6 +20,7 @@ namespace Android.App
         internal static readonly List<Activity> Stack = new List<Activity>();
         internal static readonly List<string> StartedActivities = new List<string>();
         internal static readonly List<string> Toasts = new List<string>();
+        internal static readonly List<Intent> SentIntents = new List<Intent>();
         internal static readonly List<Exception> Crashes = new List<Exception>();
         static readonly List<Tuple<Context, BroadcastReceiver, IntentFilter>> receivers = new List<Tuple<Context, BroadcastReceiver, IntentFilter>>();
         static Thread mainThread;
@@ -80,6 +81,12 @@ namespace Android.App
         {
             Post(() =>
             {
+                // An intent for another app (send, view...) is recorded as handed to Android.
+                if (intent.Component == null)
+                {
+                    SentIntents.Add(intent);
+                    return;
+                }
                 Activity previous = Top;
                 if ((intent.Flags & ActivityFlags.ClearTop) != 0)
                 {

@@ -47,11 +47,12 @@ namespace Android.Webkit
 
         public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName) { CheckThread(); interfaces[interfaceName] = obj; }
 
+        /// <summary>Loads the page; the client hears it finished once the UI thread is free again.</summary>
         public void LoadUrl(string url)
         {
             CheckThread();
             Url = url;
-            client?.OnPageFinished(this, url);
+            App.ActivityThread.Post(() => client?.OnPageFinished(this, url));
         }
 
         /// <summary>The user follows a link on the page: the client may take it, else the view loads it.</summary>

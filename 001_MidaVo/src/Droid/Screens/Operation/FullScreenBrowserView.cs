@@ -10,6 +10,8 @@ using MidaVo.Core.Model;
 
 namespace MidaVo.Droid.Screens.Operation
 {
+	using Core = global::MidaVo.Core;
+
 	[Activity(Label = "MidaVo.FullScreenBrowser")]
 	public class FullScreenBrowserView : Activity
 	{
@@ -50,6 +52,7 @@ namespace MidaVo.Droid.Screens.Operation
 			webView.Settings.JavaScriptEnabled = true;
 			webView.Settings.LoadWithOverviewMode = false;
 			webView.Settings.SaveFormData = true;
+			webView.AddJavascriptInterface(new MyJSInterface(this), "Android");
 
 			webView.LoadUrl(url);
 

@@ -18,7 +18,6 @@ using Android.Content.PM;
 using Android.Util;
 using Android.Runtime;
 using Android.Text;
-using Android.Text.Style;
 using Android.Graphics.Drawables;
 
 using Mono.Data.Sqlite;
@@ -32,7 +31,6 @@ using MidaVo.Core.Model;
 using MidaVo.Droid.Helpers;
 using MidaVo.Droid.Screens.Main;
 using MidaVo.Droid.Screens.Generic;
-using MidaVo.Droid.Screens.Settings;
 using MidaVo.Droid;
 
 namespace MidaVo.Droid.Screens.Operation
@@ -239,12 +237,12 @@ namespace MidaVo.Droid.Screens.Operation
 					foreach (System.Drawing.PointF point in signature.Points)
 					{
 						// The first point has no leading '|' separator, and later points are
-						// joined with '|'. Each coordinate is cut at ',', so under a comma decimal
-						// culture only the whole part is kept.
+						// joined with '|'. Each point is "index,X.Y" with whole coordinates.
 						if (pointsString == "")
-							pointsString = pointsString + i.ToString() + "," + point.X.ToString().Split(',')[0] + "." + point.Y.ToString().Split(',')[0];
+							pointsString = pointsString + i.ToString() + "," + ((int)point.X).ToString() + "." + ((int)point.Y).ToString();
 						else
-							pointsString = pointsString + "|" + i.ToString() + "," + point.X.ToString().Split(',')[0] + "." + point.Y.ToString().Split(',')[0];
+							pointsString = pointsString + "|" + i.ToString() + "," + ((int)point.X).ToString() + "." + ((int)point.Y).ToString();
+						i++;
 					}
 
 					// The result of SaveSignaturePoints is not checked. The image is still written
@@ -265,7 +263,7 @@ namespace MidaVo.Droid.Screens.Operation
 					// save to stream - the magic part
 					var stream = new System.IO.MemoryStream();
 					bitmap.Compress(Bitmap.CompressFormat.Png, 100, stream);
-					var bitmapData = stream.GetBuffer();
+					var bitmapData = stream.ToArray();
 
 					// The file is named after the document ID with '/' replaced by '_', so "A/12"
 					// becomes "A_12.png". Signing the same document again overwrites its image.

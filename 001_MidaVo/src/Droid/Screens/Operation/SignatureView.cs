@@ -13,13 +13,11 @@ using Android.Text;
 using Android.Content.Res;
 using Android.Content.PM;
 using Android.Graphics;
-using Android.Views.Animations;
 using Android.Graphics.Drawables;
 using SignaturePad;
 using MidaVo.Core.Model;
 using MidaVo.Core.Helpers;
 using MidaVo.Core.Core.Helpers;
-using System.Web;
 using MidaVo.Droid.Helpers;
 
 namespace MidaVo.Droid.Screens.Operation
@@ -85,7 +83,7 @@ namespace MidaVo.Droid.Screens.Operation
 			DisplayMetrics ScreenResolution = Resources.DisplayMetrics;
 			
 			TableLayout tableLayout = new TableLayout(this);
-			var tableLayoutParams = new ViewGroup.LayoutParams (ScreenResolution.WidthPixels, AndroidHelpers.Zoom * 92);
+			var tableLayoutParams = new ViewGroup.LayoutParams (ScreenResolution.WidthPixels, (int)(AndroidHelpers.Zoom * 92));
 			tableLayout.SetBackgroundColor(Android.Graphics.Color.Transparent);
 			tableLayout.SetPadding(0, 0, 0, 0);
 
@@ -98,8 +96,8 @@ namespace MidaVo.Droid.Screens.Operation
 			
 			TableRow tableMainRow = new TableRow(this);
 			tableMainRow.SetBackgroundColor(Android.Graphics.Color.Transparent);
-			tableMainRow.LayoutParameters = new TableRow.LayoutParams(ScreenResolution.WidthPixels, AndroidHelpers.Zoom * 92); 
-			tableMainRow.LayoutParameters = new TableRow.LayoutParams(ScreenResolution.WidthPixels, AndroidHelpers.Zoom * 92);
+			tableMainRow.LayoutParameters = new TableRow.LayoutParams(ScreenResolution.WidthPixels, (int)(AndroidHelpers.Zoom * 92)); 
+			tableMainRow.LayoutParameters = new TableRow.LayoutParams(ScreenResolution.WidthPixels, (int)(AndroidHelpers.Zoom * 92));
 			tableMainRow.SetPadding(0, 0, 0, 0);
 			
 			btnNavBack = new ImageButton(this);
@@ -126,7 +124,7 @@ namespace MidaVo.Droid.Screens.Operation
 			txtTitle.SetY(40 * AndroidHelpers.Zoom);
 			txtTitle.Text = GeneralHelpers.translate ("assinatura cliente", "", "", "", "", false);
 			txtTitle.SetTextSize (ComplexUnitType.Px, 24 * AndroidHelpers.Zoom);
-			txtTitle.SetTextColor (ColorTranslator.ConvertStringToColor (SharedModel.skin.NavLblForeColor));
+			txtTitle.SetTextColor (AndroidHelpers.ConvertStringToColor (SharedModel.skin.NavLblForeColor));
 			txtTitle.SetBackgroundColor (Android.Graphics.Color.Transparent);
 			txtTitle.SetSingleLine (true);
 			
@@ -140,10 +138,10 @@ namespace MidaVo.Droid.Screens.Operation
 			// The title gets the screen width minus 204 zoomed pixels. That covers the back button
 			// (108), the next button (92) and 4 more. At Zoom 2 on a 1280 px screen, the title is
 			// 872 px wide.
-			tableMainRow.AddView(txtTitle, new TableRow.LayoutParams(ScreenResolution.WidthPixels - (204 * AndroidHelpers.Zoom), AndroidHelpers.Zoom * 92));
+			tableMainRow.AddView(txtTitle, new TableRow.LayoutParams((int)(ScreenResolution.WidthPixels - (204 * AndroidHelpers.Zoom)), (int)(AndroidHelpers.Zoom * 92)));
 			btnNavNext.Click += btnNavNext_Click;
-			tableMainRow.AddView(btnNavBack, new TableRow.LayoutParams( AndroidHelpers.Zoom * 108,AndroidHelpers.Zoom * 92));
-			tableMainRow.AddView(btnNavNext, new TableRow.LayoutParams( AndroidHelpers.Zoom * 92,AndroidHelpers.Zoom * 92));
+			tableMainRow.AddView(btnNavBack, new TableRow.LayoutParams( (int)(AndroidHelpers.Zoom * 108),(int)(AndroidHelpers.Zoom * 92)));
+			tableMainRow.AddView(btnNavNext, new TableRow.LayoutParams( (int)(AndroidHelpers.Zoom * 92),(int)(AndroidHelpers.Zoom * 92)));
 			
 			
 			tableLayout.AddView(tableMainRow);
@@ -207,7 +205,7 @@ namespace MidaVo.Droid.Screens.Operation
 				
 				MemoryStream stream = new MemoryStream();   
 				signatureImage.Compress (Bitmap.CompressFormat.Png, 100, stream);   
-				byte[] bitmapData = stream.GetBuffer ();	
+				byte[] bitmapData = stream.ToArray ();	
 				
 				// Slashes in the document ID become underscores so the ID cannot create
 				// subfolders. Signing the same document again overwrites its file.
@@ -233,59 +231,59 @@ namespace MidaVo.Droid.Screens.Operation
 				string outHTMLFile = SharedModel.appResourcesPath + "//PrintData//Doc_" + docID.Replace("/","_") + ".html";
 				
 				// Single quotes are doubled so the ID stays inside the SQL string literal.
-				SharedModel.SQLiteDataReader = SharedModel.SqlReader("SELECT PrintPreviewFiles, EntityCountryID from Document " +
+				SharedModel.SkyDBDataReader = SharedModel.SqlReader("SELECT PrintPreviewFiles, EntityCountryID from Document " +
 				                                                     " join DocumentType on DocumentType.DocumentTypeId = Document.DocTypeId" +
-				                                                     " WHERE Document.DocumentID='" + docID.Replace("'", "''") + "'", ref SharedModel.SQLiteDataReader);
-				if (SharedModel.SQLiteDataReader.Read())
+				                                                     " WHERE Document.DocumentID='" + docID.Replace("'", "''") + "'", ref SharedModel.SkyDBDataReader);
+				if (SharedModel.SkyDBDataReader.Read())
 				{
 					try
 					{
-						string countryID = SharedModel.SQLiteDataReader["EntityCountryID"].ToString(); 
+						string countryID = SharedModel.SkyDBDataReader["EntityCountryID"].ToString(); 
 						// Only the first entry of the semicolon-separated PrintPreviewFiles list
 						// is used, with the language placeholder filled from the entity's country.
 						// For example, "Doc_[#LANGUAGE#].html" with country "PT" becomes
 						// "Doc_PT.html".
-						templateForActiveEntity = GeneralHelpers.ReplaceCurrentVars(SharedModel.SQLiteDataReader["PrintPreviewFiles"].ToString().Split(';')[0].Replace("[#LANGUAGE#]", countryID)).Replace("\\","//");
+						templateForActiveEntity = GeneralHelpers.ReplaceCurrentVars(SharedModel.SkyDBDataReader["PrintPreviewFiles"].ToString().Split(';')[0].Replace("[#LANGUAGE#]", countryID)).Replace("\\","//");
 						
 						// If no localized template exists on disk, the path is rebuilt from the
 						// same entry with the placeholder left in.
 						if (!File.Exists(templateForActiveEntity))
 						{
-							templateForActiveEntity = GeneralHelpers.ReplaceCurrentVars(SharedModel.SQLiteDataReader["PrintPreviewFiles"].ToString().Split(';')[0]).Replace("\\","//");
+							templateForActiveEntity = GeneralHelpers.ReplaceCurrentVars(SharedModel.SkyDBDataReader["PrintPreviewFiles"].ToString().Split(';')[0]).Replace("\\","//");
 						}
 					}
 					catch(Exception)
 					{
-						SharedModel.SQLiteDataReader.Close();
+						SharedModel.SkyDBDataReader.Close();
 					}
 				}
 				else
 				{
 					// If the ID has no row in Document, the same lookup is tried against
 					// DocumentAccounting, which joins on its own DocumentTypeId column.
-					SharedModel.SQLiteDataReader = SharedModel.SqlReader("SELECT PrintPreviewFiles, EntityCountryID from DocumentAccounting " +
+					SharedModel.SkyDBDataReader = SharedModel.SqlReader("SELECT PrintPreviewFiles, EntityCountryID from DocumentAccounting " +
 					                                                     " join DocumentType on DocumentType.DocumentTypeId = DocumentAccounting.DocumentTypeId" +
-					                                                     " WHERE DocumentAccounting.DocumentID='" + docID.Replace("'", "''") + "'", ref SharedModel.SQLiteDataReader);
-					if (SharedModel.SQLiteDataReader.Read())
+					                                                     " WHERE DocumentAccounting.DocumentID='" + docID.Replace("'", "''") + "'", ref SharedModel.SkyDBDataReader);
+					if (SharedModel.SkyDBDataReader.Read())
 					{
 						try
 						{
-							string countryID = SharedModel.SQLiteDataReader["EntityCountryID"].ToString(); 
-							templateForActiveEntity = GeneralHelpers.ReplaceCurrentVars(SharedModel.SQLiteDataReader["PrintPreviewFiles"].ToString().Split(';')[0].Replace("[#LANGUAGE#]", countryID)).Replace("\\","//");
+							string countryID = SharedModel.SkyDBDataReader["EntityCountryID"].ToString(); 
+							templateForActiveEntity = GeneralHelpers.ReplaceCurrentVars(SharedModel.SkyDBDataReader["PrintPreviewFiles"].ToString().Split(';')[0].Replace("[#LANGUAGE#]", countryID)).Replace("\\","//");
 							
 							if (!File.Exists(templateForActiveEntity))
 							{
-								templateForActiveEntity = GeneralHelpers.ReplaceCurrentVars(SharedModel.SQLiteDataReader["PrintPreviewFiles"].ToString().Split(';')[0]).Replace("\\","//");
+								templateForActiveEntity = GeneralHelpers.ReplaceCurrentVars(SharedModel.SkyDBDataReader["PrintPreviewFiles"].ToString().Split(';')[0]).Replace("\\","//");
 							}
 						}
 						catch(Exception)
 						{
-							SharedModel.SQLiteDataReader.Close();
+							SharedModel.SkyDBDataReader.Close();
 						}
 					}
 				}
 				
-				SharedModel.SQLiteDataReader.Close();
+				SharedModel.SkyDBDataReader.Close();
 				// The template is still empty when no row was found or reading it failed. The
 				// method then returns false, and the caller goes back to the main screen.
 				if (templateForActiveEntity != "")
