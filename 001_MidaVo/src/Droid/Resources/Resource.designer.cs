@@ -28,6 +28,7 @@ namespace MidaVo.Droid
             public const int btnToday = 0x7f070014;
             public const int calendarTimeSquare = 0x7f070015;
             public const int image1 = 0x7f070000;
+            public const int imageButton = 0x7f07002d;
             public const int lblAppointMessage = 0x7f070022;
             public const int lblAppVersion = 0x7f070011;
             public const int lblDelete = 0x7f07001b;
@@ -47,6 +48,7 @@ namespace MidaVo.Droid
             public const int signature = 0x7f07002a;
             public const int signaturePad = 0x7f070025;
             public const int tableLayout1 = 0x7f070024;
+            public const int text = 0x7f07002e;
             public const int text2 = 0x7f070003;
             public const int text3 = 0x7f070004;
             public const int title_new_devices = 0x7f070009;
@@ -69,6 +71,7 @@ namespace MidaVo.Droid
             public const int ForumMsgView = 0x7f030009;
             public const int fullscreenbrowser = 0x7f03000c;
             public const int GetWebUpdatesLayout = 0x7f030006;
+            public const int gridview_itemphotobutton = 0x7f03000d;
             public const int ListItemField = 0x7f030000;
             public const int ListItemField2 = 0x7f030001;
             public const int MainView = 0x7f030002;
