@@ -635,7 +635,7 @@ namespace student_demo_app
 
                         // Byte array cells are decoded as images. A failed decode gives an empty
                         // drawable, not an exception.
-                        imageview_row[j, k].SetImageBitmap(ConvertByteToImage((byte[])table.Rows[j][k]).Bitmap);
+                        imageview_row[j, k].SetImageBitmap(ConvertByteToImage(table.Rows[j][k] as byte[]).Bitmap);
                     }
                     else
                     {
@@ -901,10 +901,10 @@ namespace student_demo_app
                         imageview_row[j, k] = new ImageView(Contex)
                         {
                             TextAlignment = DGV_Row_TextAlignment,
-                            LayoutParameters = new LayoutParams(this.DGV_Width_Cell, this.DGV_height_Cell_Image)
+                            LayoutParameters = new LayoutParams(parm.Width, this.DGV_height_Cell_Image)
                         };
 
-                        imageview_row[j, k].SetImageBitmap(ConvertByteToImage((byte[])table.Rows[j][k]).Bitmap);
+                        imageview_row[j, k].SetImageBitmap(ConvertByteToImage(table.Rows[j][k] as byte[]).Bitmap);
                     }
                     else
                     {

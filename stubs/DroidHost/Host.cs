@@ -189,6 +189,15 @@ namespace DroidHost
             e.Root.DispatchTouchEvent(e);
         }
 
+        /// <summary>A touch on this view, dispatched from the window's root down to it.</summary>
+        public void Touch(View view, MotionEventActions action, float x, float y)
+        {
+            OnUiThread(() => Touch(view, action.ToString() + "@" + x.ToString(CultureInfo.InvariantCulture) + "," + y.ToString(CultureInfo.InvariantCulture)));
+        }
+
+        /// <summary>Runs the action on the app's UI thread and waits for it.</summary>
+        public void RunOnUiThread(Action action) { OnUiThread(action); }
+
         static void OnUiThread(Action action)
         {
             Exception failure = null;
