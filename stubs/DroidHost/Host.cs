@@ -127,9 +127,17 @@ namespace DroidHost
                 object target = null;
                 for (int i = split; i < parts.Length; i++)
                 {
-                    FieldInfo field = type.GetField(parts[i], flags);
-                    PropertyInfo property = field == null ? type.GetProperty(parts[i], flags) : null;
+                    // Member[key] is an entry of the dictionary the member holds.
+                    string[] member = parts[i].TrimEnd(']').Split(new[] { '[' }, 2);
+                    FieldInfo field = type.GetField(member[0], flags);
+                    PropertyInfo property = field == null ? type.GetProperty(member[0], flags) : null;
                     Type memberType = field?.FieldType ?? property?.PropertyType ?? throw new ArgumentException("No member " + parts[i] + " in " + path);
+                    if (member.Length == 2)
+                    {
+                        PropertyInfo item = memberType.GetProperty("Item");
+                        item.SetValue(field != null ? field.GetValue(target) : property.GetValue(target), Convert(value, item.PropertyType), new object[] { member[1] });
+                        return;
+                    }
                     if (i == parts.Length - 1)
                     {
                         object converted = value == "new" ? Activator.CreateInstance(memberType) : Convert(value, memberType);

@@ -61,6 +61,35 @@ namespace MidaVo.Core.Helpers
         }
 
         /// <summary>
+        /// A yes/no value as the definitions and the database write it (1/0, S/N, Y/N, T/F,
+        /// TRUE/FALSE, SIM/NÃO, YES/NO; empty is no). Any other text throws.
+        /// </summary>
+        public static bool ConvertCharToBit(string value)
+        {
+            switch ((value ?? "").Trim().ToUpper())
+            {
+                case "1": case "S": case "Y": case "T": case "TRUE": case "SIM": case "YES":
+                    return true;
+                case "": case "0": case "N": case "F": case "FALSE": case "NAO": case "NÃO": case "NO":
+                    return false;
+                default:
+                    throw new FormatException(value);
+            }
+        }
+
+        public static bool IsNumeric(object value)
+        {
+            double number;
+            return value != null && double.TryParse(Convert.ToString(value), out number);
+        }
+
+        public static bool IsDate(string value)
+        {
+            DateTime date;
+            return DateTime.TryParse(value, out date);
+        }
+
+        /// <summary>
         /// Date text for the database, "yyyy-MM-dd HH:mm:ss", which SQLite's date functions and
         /// DATETIME columns read back.
         /// </summary>

@@ -49,7 +49,7 @@ namespace MidaVo.Core.Model
         public static int zoomWidth = 1;
         public static int zoomHeight = 1;
 
-        public enum SkinEnum { light, lightflatblue, darkPlasticGUI, lightblack, skymobileblue, basicdark, defaultSkin, tiffany, blackgold }
+        public enum SkinEnum { light, lightflatblue, darkPlasticGUI, lightblack, skymobileblue, basicdark, defaultSkin, tiffany, blackgold, classic }
         public static SkinEnum skinEnum;
 
         public static bool IsUserLoged { get; set; }

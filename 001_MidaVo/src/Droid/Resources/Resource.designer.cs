@@ -8,6 +8,7 @@ namespace MidaVo.Droid
         public partial class Drawable
         {
             public const int brokenimage = 0x7f020000;
+            public const int edittext_flatblue = 0x7f020002;
             public const int multiline_edittext_background = 0x7f020001;
         }
 

@@ -36,7 +36,9 @@ namespace Android.Widget
         public int Lines { get; private set; }
         public bool SingleLine { get; private set; }
         public bool HorizontallyScrolling { get; private set; }
-        public InputTypes InputType { get; set; } = InputTypes.ClassText;
+        InputTypes inputType = InputTypes.ClassText;
+        /// <summary>As on Android, a type without TextFlagMultiLine makes the view single-line.</summary>
+        public InputTypes InputType { get => inputType; set { inputType = value; SetSingleLine((value & InputTypes.TextFlagMultiLine) == 0); } }
         public IInputFilter[] Filters { get; private set; } = new IInputFilter[0];
         public Text.Method.IMovementMethod MovementMethod { get; set; }
 
@@ -49,10 +51,10 @@ namespace Android.Widget
         public void SetLines(int lines) { Lines = lines; MaxLines = lines; }
         public void SetMaxLines(int maxLines) { MaxLines = maxLines; }
         public void SetSingleLine() { SetSingleLine(true); }
-        public void SetSingleLine(bool singleLine) { SingleLine = singleLine; if (singleLine) MaxLines = 1; }
+        public void SetSingleLine(bool singleLine) { SingleLine = singleLine; MaxLines = singleLine ? 1 : int.MaxValue; }
         public void SetHorizontallyScrolling(bool whether) { HorizontallyScrolling = whether; }
         public void SetFilters(IInputFilter[] filters) { Filters = filters; }
-        public void SetRawInputType(InputTypes type) { InputType = type; }
+        public void SetRawInputType(InputTypes type) { inputType = type; }
 
         /// <summary>Text typed by the user: the input filters apply, as on Android.</summary>
         internal void Type(string value)

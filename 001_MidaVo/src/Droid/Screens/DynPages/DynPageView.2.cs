@@ -9,14 +9,10 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Plugin.CurrentActivity;
-using Xamarin.Essentials;
 using MidaVo.Droid.Adapters;
 using MidaVo.Droid.Core.Helpers.DynPages;
 using MidaVo.Droid.Helpers;
-using MidaVo.Droid.Screens.Home;
 using Android.Text;
-using MonoDroid.TimesSquare;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
 

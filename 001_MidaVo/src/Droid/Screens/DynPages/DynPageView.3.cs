@@ -6,20 +6,14 @@ using Mono.Data.Sqlite;
 using System.Linq;
 using System.Data;
 using Android.App;
-using Android.Appwidget;
 using Android.Graphics;
-using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using MidaVo.Core.Helpers;
 using MidaVo.Core.Model;
-using MidaVo.Core.Screens.Reports;
 using MidaVo.Droid.Core.Helpers;
 using MidaVo.Droid.Core.Helpers.DynPages;
-using MidaVo.Droid.Core.Helpers.GPRINTER;
-using MidaVo.Droid.Core.Helpers.MATERIAL_TOOLBAR;
-using MidaVo.Droid.Core.Popups;
 using MidaVo.Droid.Helpers;
 namespace MidaVo.Droid.Screens.DynPages
 {
@@ -165,7 +159,7 @@ namespace MidaVo.Droid.Screens.DynPages
                                     break;
                                 }
                             case "Android.Widget.ImageView":
-                                return "";
+                                break;
                             case "Android.Widget.ListView":
                                 {
                                     SkyFormFORMSOBJECTSFORM_OBJECT_LISTVIEW[] listViews = frm.FORMS[i].OBJECTS.FORM_OBJECT_LISTVIEW;

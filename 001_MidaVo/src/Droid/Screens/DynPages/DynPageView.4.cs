@@ -914,11 +914,12 @@ namespace MidaVo.Droid.Screens.DynPages
                                 System.Array.Resize(ref columnValues, rowcounter + 1);
                                 OBJ_COLUMNS[i].COL_VALUE_READ = columnValues;
 
-                                // The value in COLUMN_VALUECACHE is text, so the reader is indexed
-                                // by name even when it holds a number such as "1".
-                                if (sql_reader[COLUMN_VALUECACHE[i]] != DBNull.Value)
+                                // A number in COLUMN_VALUECACHE (from "#FIELD_n") is the column's
+                                // index, any other text its name.
+                                object cell = GeneralHelpers.IsNumeric(COLUMN_VALUECACHE[i]) ? sql_reader[Convert.ToInt32(COLUMN_VALUECACHE[i])] : sql_reader[COLUMN_VALUECACHE[i]];
+                                if (cell != DBNull.Value)
                                 {
-                                    OBJ_COLUMNS[i].COL_VALUE_READ[rowcounter] = sql_reader[COLUMN_VALUECACHE[i]].ToString().Trim();
+                                    OBJ_COLUMNS[i].COL_VALUE_READ[rowcounter] = cell.ToString().Trim();
                                 }
                                 else
                                 {

@@ -8,21 +8,14 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using Mono.Data.Sqlite;
-using SignaturePad;
 using MidaVo.Core.Helpers;
 using MidaVo.Core.Model;
 using MidaVo.Droid.Core.Helpers;
 using MidaVo.Droid.Core.Helpers.DynPages;
-using MidaVo.Droid.Databases;
 using MidaVo.Droid.Helpers;
-using MidaVo.Droid.Resources;
 
-using MidaVo.Droid.Core.Database;
 using Android.Content.PM;
-using Android.Net;
-using Android.Views.InputMethods;
 using System.Runtime.CompilerServices;
-using XamarinDGV;
 
 namespace MidaVo.Droid.Screens.DynPages
 {
@@ -44,7 +37,7 @@ namespace MidaVo.Droid.Screens.DynPages
         {
             try
             {
-                string bck_id = "";
+                string bck_id = parent_value;
 
                 for (int form_i = 0; form_i <= frm.FORMS.Length - 1; form_i++)
                 {
@@ -309,6 +302,11 @@ namespace MidaVo.Droid.Screens.DynPages
                                 {
                                     if (column123.OBJ_ID != "-1")
                                     {
+                                        if (object_name == column123.OBJ_NAME && column123.OBJ_DATA != null && column123.OBJ_DATA.OBJ_DATA_VALUE != null && column123.OBJ_DATA.OBJ_DATA_VALUE.Contains("#QUERY_" + (rd + 1).ToString().PadLeft(2, '0')))
+                                        {
+                                            rdr = cmd.ExecuteReader();
+                                            get_data_CBBOX(ref rdr, column123, rd, column123.OBJ_NAME, column123.OBJ_IS_DATAID_IQUAL_DATA, true, false);
+                                        }
                                         if (!string.IsNullOrEmpty(column123.OBJ_SELECT_VALUE))
                                         {
 
@@ -455,7 +453,7 @@ namespace MidaVo.Droid.Screens.DynPages
     /// <param name="objectMultivalue"></param>
     /// <param name="objectQuery"></param>
     /// </summary>
-    internal struct controls2load
+    internal class controls2load
     {
         /// <summary>
         /// whether or not the obejct has multivalue

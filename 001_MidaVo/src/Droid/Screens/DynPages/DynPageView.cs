@@ -5,59 +5,29 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Views;
-using Android.Views.InputMethods;
 using Android.Widget;
 
 using Java;
 using Java.Lang;
 using MidaVo.Core.Helpers;
 using MidaVo.Core.Model;
-using Android.Views.Animations;
 using Android.Text;
 using MidaVo.Droid.Helpers;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using System.Drawing;
-using MidaVo.Core.Helpers.DynPages;
-using Android.Media;
-using Android.Speech;
 using MidaVo.Droid.Core.Helpers.DynPages;
 
-using MidaVo.Droid.Widgets;
 using System.Drawing.Imaging;
-using Java.Util.Concurrent;
-using MidaVo.Droid.Screens.ScannerPages;
-using MidaVo.Droid.Json;
 using AlertDialog = Android.App.AlertDialog;
 using Intent = Android.Content.Intent;
 using Environment = System.Environment;
 using Android.Content.PM;
 using MidaVo.Droid.Core.Helpers;
-using MidaVo.Droid.Screens.SignatureMain;
-using MidaVo.Core.Model.Allocation;
-using MidaVo.Droid.Screens.SCT;
-using MidaVo.Core.Model.Transfer;
-using Android.Graphics.Fonts;
-using MidaVo.Core.Helpers.ExpressionEvaluator;
-using MidaVo.Core.Dao.Allocation;
-using MidaVo.Core.Dao.Admin;
-using MidaVo.Core.Dao;
-using MonoDroid.TimesSquare;
-using MidaVo.Droid.Screens.CustomLocate;
-using MidaVo.Core.Model.Partner;
-using Javax.Security.Auth;
-using Android.Provider;
-using MidaVo.Core.Model.Document;
-using MidaVo.Core.Helpers.Logger;
 using Android.Bluetooth;
 using Android.Webkit;
-using MidaVo.Droid.Screens.BluetoothPrinter;
 using System.Xml.Linq;
-using MidaVo.Droid.Screens.Sales;
 using Android.Runtime;
-using ICSharpCode.SharpZipLib.Zip;
-using XamarinDGV;
-using MidaVo.Core.Dao.Generic;
 using Android.Content.Res;
 
 namespace MidaVo.Droid.Screens.DynPages
@@ -162,22 +132,22 @@ namespace MidaVo.Droid.Screens.DynPages
                         case "ESQ":
                         case "E":
                         case "L":
-                            this.TXT_BOX.Gravity = GravityFlags.Left;
+                            this.TXT_BOX.Gravity |= GravityFlags.Left;
                             break;
                         case "CENTER":
                         case "CENTRO":
                         case "CENTRADO":
                         case "C":
-                            this.TXT_BOX.Gravity = GravityFlags.CenterHorizontal;
+                            this.TXT_BOX.Gravity |= GravityFlags.CenterHorizontal;
                             break;
                         case "DIR":
                         case "RIGHT":
                         case "D":
                         case "R":
-                            this.TXT_BOX.Gravity = GravityFlags.Right;
+                            this.TXT_BOX.Gravity |= GravityFlags.Right;
                             break;
                         default:
-                            this.TXT_BOX.Gravity = GravityFlags.Left;
+                            this.TXT_BOX.Gravity |= GravityFlags.Left;
                             break;
                     }
 
@@ -650,10 +620,8 @@ namespace MidaVo.Droid.Screens.DynPages
                                     {
                                         if (OBJ_FORM.OBJ_CLICK_FUNCTION.Split('|')[i].Contains("#FXFORM_"))
                                         {
-                                            // txt is never assigned after this, so the check below
-                                            // always passes and each named child receives an empty
-                                            // string.
-                                            string txt = "";
+                                            // The opened form's result fills each named child.
+                                            string txt = open_new_xform(OBJ_FORM.OBJ_CLICK_FUNCTION.Split('|')[i]);
 
                                             if (txt != "CANCEL" && txt != "ERRO" && txt != "#ERRO#")
                                             {
@@ -793,7 +761,7 @@ namespace MidaVo.Droid.Screens.DynPages
 
             this.CHK_BOX.Visibility = !OBJ_VISIBLE ? ViewStates.Gone : ViewStates.Visible;
             // The vertical default here is CenterVertical, not Top as in text boxes. The
-            // horizontal part is assigned after it.
+            // horizontal part is added to it.
             if (!string.IsNullOrEmpty(OBJ_TEXTALIGN))
             {
                 string[] textAlign = OBJ_TEXTALIGN.Split('|');
@@ -828,22 +796,22 @@ namespace MidaVo.Droid.Screens.DynPages
                     case "ESQ":
                     case "E":
                     case "L":
-                        this.CHK_BOX.Gravity = GravityFlags.Left;
+                        this.CHK_BOX.Gravity |= GravityFlags.Left;
                         break;
                     case "CENTER":
                     case "CENTRO":
                     case "CENTRADO":
                     case "C":
-                        this.CHK_BOX.Gravity = GravityFlags.CenterHorizontal;
+                        this.CHK_BOX.Gravity |= GravityFlags.CenterHorizontal;
                         break;
                     case "DIR":
                     case "RIGHT":
                     case "D":
                     case "R":
-                        this.CHK_BOX.Gravity = GravityFlags.Right;
+                        this.CHK_BOX.Gravity |= GravityFlags.Right;
                         break;
                     default:
-                        this.CHK_BOX.Gravity = GravityFlags.Left;
+                        this.CHK_BOX.Gravity |= GravityFlags.Left;
                         break;
                 }
             }
