@@ -86,15 +86,15 @@ namespace MidaVo.Droid.Screens.DynPages
             {
                 SkyFormFORMSOBJECTS objects = frm.FORMS[pag].OBJECTS;
                 foreach (var o in objects.FORM_OBJECT_TEXTBOX.Where(o => o.OBJ_ID != "-1"))
-                    create_TXT_BOX(o.OBJ_NAME, Convert.ToInt32(o.OBJ_ID), o.OBJ_SIZE, o.OBJ_LOCATION, o.OBJ_TEXT ?? "", o.OBJ_FORMAT ?? "", o.OBJ_FONT_NAME + "|" + o.OBJ_FONT_SIZE + "|" + o.OBJ_FONT_STYLE, o.OBJ_BACKCOLOR, o.OBJ_FORECOLOR, o.OBJ_READONLY, o.OBJ_VISIBLE, o.OBJ_INTERNAL_ID, o.OBJ_TEXTALIGN, o.OBJ_MULTILINE, o.OBJ_NUMBER_OF_LINES);
+                    create_TXT_BOX(o.OBJ_NAME, Convert.ToInt32(o.OBJ_ID), o.OBJ_SIZE, o.OBJ_LOCATION, o.OBJ_TEXT ?? "", o.OBJ_FORMAT ?? "", font(o.OBJ_FONT_NAME, o.OBJ_FONT_SIZE, o.OBJ_FONT_STYLE), o.OBJ_BACKCOLOR, o.OBJ_FORECOLOR, o.OBJ_READONLY, o.OBJ_VISIBLE, o.OBJ_INTERNAL_ID, o.OBJ_TEXTALIGN, o.OBJ_MULTILINE, o.OBJ_NUMBER_OF_LINES);
                 foreach (var o in objects.FORM_OBJECT_LABEL.Where(o => o.OBJ_ID != "-1"))
-                    create_LBL_BOX(o.OBJ_NAME, Convert.ToInt32(o.OBJ_ID), o.OBJ_SIZE, o.OBJ_LOCATION, o.OBJ_TEXT ?? "", o.OBJ_FONT_NAME + "|" + o.OBJ_FONT_SIZE + "|" + o.OBJ_FONT_STYLE, o.OBJ_BACKCOLOR, o.OBJ_FORECOLOR, o.OBJ_VISIBLE, o.OBJ_INTERNAL_ID, o.OBJ_TEXTALIGN, o.OBJ_HYPERLINK_LABEL);
+                    create_LBL_BOX(o.OBJ_NAME, Convert.ToInt32(o.OBJ_ID), o.OBJ_SIZE, o.OBJ_LOCATION, o.OBJ_TEXT ?? "", font(o.OBJ_FONT_NAME, o.OBJ_FONT_SIZE, o.OBJ_FONT_STYLE), o.OBJ_BACKCOLOR, o.OBJ_FORECOLOR, o.OBJ_VISIBLE, o.OBJ_INTERNAL_ID, o.OBJ_TEXTALIGN, o.OBJ_HYPERLINK_LABEL);
                 foreach (var o in objects.FORM_OBJECT_CHECKBOX.Where(o => o.OBJ_ID != "-1"))
-                    create_CHK_BOX(o.OBJ_NAME, Convert.ToInt32(o.OBJ_ID), o.OBJ_SIZE, o.OBJ_LOCATION, o.OBJ_TEXT ?? "", o.OBJ_VALUE_READ, o.OBJ_FORMAT ?? "", o.OBJ_FONT_NAME + "|" + o.OBJ_FONT_SIZE + "|" + o.OBJ_FONT_STYLE, o.OBJ_BACKCOLOR, o.OBJ_FORECOLOR, o.OBJ_READONLY, o.OBJ_VISIBLE, o.OBJ_INTERNAL_ID, o.OBJ_TEXTALIGN, false, (pag + 1).ToString());
+                    create_CHK_BOX(o.OBJ_NAME, Convert.ToInt32(o.OBJ_ID), o.OBJ_SIZE, o.OBJ_LOCATION, o.OBJ_TEXT ?? "", o.OBJ_VALUE_READ, o.OBJ_FORMAT ?? "", font(o.OBJ_FONT_NAME, o.OBJ_FONT_SIZE, o.OBJ_FONT_STYLE), o.OBJ_BACKCOLOR, o.OBJ_FORECOLOR, o.OBJ_READONLY, o.OBJ_VISIBLE, o.OBJ_INTERNAL_ID, o.OBJ_TEXTALIGN, false, (pag + 1).ToString());
                 foreach (var o in objects.FORM_OBJECT_COMBOBOX.Where(o => o.OBJ_ID != "-1"))
-                    create_CB_BOX(o.OBJ_NAME, Convert.ToInt32(o.OBJ_ID), o.OBJ_SIZE, o.OBJ_LOCATION, o.OBJ_TEXT ?? "", get_cb_items(o), o.OBJ_SELECT_VALUE_READ, o.OBJ_FONT_NAME + "|" + o.OBJ_FONT_SIZE + "|" + o.OBJ_FONT_STYLE, o.OBJ_BACKCOLOR, o.OBJ_FORECOLOR, o.OBJ_READONLY, o.OBJ_VISIBLE, o.OBJ_INTERNAL_ID, o.OBJ_AUTOCOMPLETE_MODE);
+                    create_CB_BOX(o.OBJ_NAME, Convert.ToInt32(o.OBJ_ID), o.OBJ_SIZE, o.OBJ_LOCATION, o.OBJ_TEXT ?? "", get_cb_items(o), o.OBJ_SELECT_VALUE_READ, font(o.OBJ_FONT_NAME, o.OBJ_FONT_SIZE, o.OBJ_FONT_STYLE), o.OBJ_BACKCOLOR, o.OBJ_FORECOLOR, o.OBJ_READONLY, o.OBJ_VISIBLE, o.OBJ_INTERNAL_ID, o.OBJ_AUTOCOMPLETE_MODE);
                 foreach (var o in objects.FORM_OBJECT_LISTVIEW.Where(o => o.OBJ_ID != "-1"))
-                    create_LIST_VIEW(o.OBJ_NAME, Convert.ToInt32(o.OBJ_ID), o.OBJ_SIZE, o.OBJ_LOCATION, o.OBJ_COLUMNS, o.OBJ_FONT_NAME + "|" + o.OBJ_FONT_SIZE + "|" + o.OBJ_FONT_STYLE, o.OBJ_BACKCOLOR, o.OBJ_FORECOLOR, o.OBJ_READONLY, o.OBJ_VISIBLE, o.OBJ_LIST_USE_CHECK_BOX, o.OBJ_GRIDLINES, o.OBJ_INTERNAL_ID);
+                    create_LIST_VIEW(o.OBJ_NAME, Convert.ToInt32(o.OBJ_ID), o.OBJ_SIZE, o.OBJ_LOCATION, o.OBJ_COLUMNS, font(o.OBJ_FONT_NAME, o.OBJ_FONT_SIZE, o.OBJ_FONT_STYLE), o.OBJ_BACKCOLOR, o.OBJ_FORECOLOR, o.OBJ_READONLY, o.OBJ_VISIBLE, o.OBJ_LIST_USE_CHECK_BOX, o.OBJ_GRIDLINES, o.OBJ_INTERNAL_ID);
                 foreach (var o in objects.FORM_OBJECT_PICTUREBOX.Where(o => o.OBJ_ID != "-1"))
                     create_PIC_BOX(o.OBJ_NAME, Convert.ToInt32(o.OBJ_ID), o.OBJ_SIZE, o.OBJ_LOCATION, o.OBJ_IMAGE_PATH ?? "", o.OBJ_VISIBLE, o.OBJ_SIZEMODE.ToString(), o.OBJ_IMAGE_PATH, o.OBJ_INTERNAL_ID);
 
@@ -105,6 +105,14 @@ namespace MidaVo.Droid.Screens.DynPages
             }
             go_to_pag(0);
             IsStarting = false;
+        }
+
+        /// <summary>
+        /// The font as the builders read it: "name|size|style".
+        /// </summary>
+        static string font(string name, decimal size, string style)
+        {
+            return name + "|" + size + "|" + style;
         }
 
         /// <summary>
@@ -159,7 +167,8 @@ namespace MidaVo.Droid.Screens.DynPages
                 ViewGroup page = pnlLoadForm.GetChildAt(i) as ViewGroup;
                 for (int j = 0; j <= page.ChildCount - 1; j++)
                 {
-                    if (page.GetChildAt(j).Tag != null && page.GetChildAt(j).Tag.ToString() == object_name) return page.GetChildAt(j);
+                    View view = page.GetChildAt(j);
+                    if (view.Tag != null && view.Tag.ToString() == object_name) return view;
                 }
             }
             return null;
