@@ -31,6 +31,7 @@ namespace student_demo_app
         private Int32 count_row = 4;
         private Int32 num_time_long_clk = 0;
         private Int32 index_item_click = 0;
+        private float down_y_item_click = 0;
 
         private Activity Contex;
         private DataTable Table_base;
@@ -567,6 +568,9 @@ namespace student_demo_app
 
                 for (Int32 k = 0; k < table.Columns.Count; k++)
                 {
+                    // Cell widths come from the header's current width, so rows that replace
+                    // the data keep the widths of columns resized by hand.
+                    var parm = textViews_colum[k].LayoutParameters;
                     // Boolean columns are drawn as a small colored square instead of text, unless
                     // DGV_ShowColumBool_AS_String is set.
                     if (((table.Columns[k].DataType == typeof(Boolean)) || (table.Columns[k].DataType == typeof(bool))) && (!DGV_ShowColumBool_AS_String))
@@ -581,7 +585,7 @@ namespace student_demo_app
                         // less 13 center it; for a 200 pixel cell each margin is 87, so 87 + 26 +
                         // 87 = 200.
                         var bool_con = new LinearLayout.LayoutParams(26, 25);
-                        bool_con.SetMargins(DGV_Width_Cell / 2 - 13, 0, DGV_Width_Cell / 2 - 13, 0);
+                        bool_con.SetMargins(parm.Width / 2 - 13, 0, parm.Width / 2 - 13, 0);
 
                         textViews_row[j, k].LayoutParameters = bool_con;
 
@@ -620,7 +624,7 @@ namespace student_demo_app
                             Typeface = DGV_Row_Typeface,
                             TextSize = DGV_Row_TextSize,
                             Hint = j.ToString(),
-                            LayoutParameters = new LayoutParams(DGV_Width_Cell, -2)
+                            LayoutParameters = new LayoutParams(parm.Width, -2)
                         };
 
                     }
@@ -630,7 +634,7 @@ namespace student_demo_app
                         imageview_row[j, k] = new ImageView(Contex)
                         {
                             TextAlignment = DGV_Row_TextAlignment,
-                            LayoutParameters = new LayoutParams(this.DGV_Width_Cell, this.DGV_height_Cell_Image)
+                            LayoutParameters = new LayoutParams(parm.Width, this.DGV_height_Cell_Image)
                         };
 
                         // Byte array cells are decoded as images. A failed decode gives an empty
@@ -646,7 +650,7 @@ namespace student_demo_app
                             Typeface = DGV_Row_Typeface,
                             TextSize = DGV_Row_TextSize,
                             Hint = j.ToString(),
-                            LayoutParameters = new LayoutParams(DGV_Width_Cell, -2)
+                            LayoutParameters = new LayoutParams(parm.Width, -2)
                         };
                     }
                     // Only typeof(byte[]) is tested; Byte[] and byte[] are the same type in C#, so
@@ -710,12 +714,14 @@ namespace student_demo_app
                         linearLayout_row[((Int32)ln.Tag)].SetBackgroundColor(DGV_Row_BackGroundColor_OnClick);
                     }
                     index_item_click = (Int32)ln.Tag;
+                    down_y_item_click = e.Event.GetY();
                     timer_long_click.Start();
                     break;
                 case MotionEventActions.Move:
-                    // A vertical move of more than 20 pixels either way counts as a scroll, so the
-                    // long click is cancelled and the row is un-highlighted.
-                    if ((e.Event.GetY() > 20.0f) || (e.Event.GetY() < -20f))
+                    // A vertical move of more than 20 pixels either way from where the finger went
+                    // down counts as a scroll, so the long click is cancelled and the row is
+                    // un-highlighted.
+                    if ((e.Event.GetY() - down_y_item_click > 20.0f) || (e.Event.GetY() - down_y_item_click < -20f))
                     {
                         timer_long_click.Stop();
                         var ln_ = sender as LinearLayout;

@@ -160,6 +160,8 @@ namespace DataGridView.Tests
                 Tap(Header(grid).GetChildAt(0));
                 Assert.Equal(width, Cell(grid, 0, 3).LayoutParameters.Width);
                 Assert.Equal(0, HeaderScroller(grid).ScrollX);
+                Host.RunOnUiThread(() => grid.DGV_Table_DGV = Students());
+                Assert.Equal(width, Cell(grid, 0, 3).LayoutParameters.Width);
             }
         }
 
@@ -171,7 +173,8 @@ namespace DataGridView.Tests
             grid.DGV_OnLongClick_Item += () => pressed = grid.DGV_GetItemsLongClick();
 
             Tap(Header(grid).GetChildAt(0));
-            Host.Touch(Rows(grid).GetChildAt(1), MotionEventActions.Down, 5, 5);
+            Host.Touch(Rows(grid).GetChildAt(1), MotionEventActions.Down, 5, 30);
+            Host.Touch(Rows(grid).GetChildAt(1), MotionEventActions.Move, 5, 31);
             Assert.Equal(Color.LightGreen, Rows(grid).GetChildAt(1).BackgroundColor);
             for (int i = 0; i < 100 && pressed == null; i++) Thread.Sleep(20);
             Host.Run("wait:10");

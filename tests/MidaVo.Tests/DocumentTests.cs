@@ -144,6 +144,7 @@ namespace MidaVo.Tests
         public void SavedDocumentReloadsWithItsLines()
         {
             DocumentModel header = DocumentRepository.LoadNewDocument(type, entity, true);
+            header.DocumentHeaderDiscount01 = 0;
             DocumentRepository.CreateNewHeader(header);
             App.Sql("UPDATE Document SET DocNumber = 'FT 26/7', DocumentTotal = 24.6, DocumentStatus = 'N', DocumentDate = '2026-12-01 10:00:00' WHERE DocumentID = @p0", header.DocumentID);
             DocumentRepository.AddLine(header, Line("A1", 2, 10), false, false, false, 0, false);
@@ -158,6 +159,10 @@ namespace MidaVo.Tests
             Assert.Equal(1.5375m, saved.DocumentLines[1].UnitPriceWithVat);
             Assert.Equal(2, DocumentRepository.CountDocumentLines(saved));
             Assert.Equal(new[] { "A1", "A2" }, DocumentRepository.GetLinesForConvert(false, header.DocumentID).Select(l => l.ArticleId));
+
+            Assert.True(DocumentRepository.CalculateTotalValues(saved));
+            Assert.Equal(new[] { "A1", "A2" }, saved.DocumentLines.Select(l => l.ArticleId));
+            Assert.Equal(26.14m, saved.DocumentLines.Sum(l => l.TotalValue));
 
             Session.Parameter("DOCUMENT_VATVALUES_ROUNDED_IN_LINE", "", true);
             Assert.Equal(1.54m, DocumentRepository.ReloadDocument(type, entity, header.DocumentID).DocumentLines[1].UnitPriceWithVat);

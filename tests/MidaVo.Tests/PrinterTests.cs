@@ -91,7 +91,12 @@ namespace MidaVo.Tests
             Assert.Equal("Printer One", SharedModel.CurrentPrinterName);
             Assert.Equal("00:11:22:33:44:55", SharedModel.CurrentMacAddressPrinter);
 
+            File.WriteAllLines(Path.Combine(Bluetooth, "devices.txt"), new[] { "found;Printer Two;AA:BB:CC:DD:EE:FF" });
             App.Host.Run("start:PrinterSettingsView");
+            App.Host.Run("click:btnSearchPrinter");
+            App.Host.Run("item:paired_devices=0");
+            Assert.Equal("00:11:22:33:44:55", SharedModel.CurrentMacAddressPrinter);
+            Assert.Equal("Impressora:\r\nPrinter One", ((TextView)App.Host.FindView("txtPrinterName")).Text);
             App.Host.Run("click:ImageButton[0]");
             Assert.False(App.Host.CurrentActivity is PrinterSettingsView);
         }

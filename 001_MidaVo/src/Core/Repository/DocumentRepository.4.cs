@@ -258,10 +258,11 @@ namespace MidaVo.Core.Repository {
                 if (SharedModel.FullLogRegister) { 
                     GeneralHelpers.SaveToLog("header.DocumentLines.Add(DocLine); ", "DocumentRepository AddLine", true);
                 }
-                    // Only inserted lines are added to the list here. Merged lines were already
-                    // replaced in the list above. If DocumentLines is null, this line throws after
-                    // the row has already been inserted.
-                    header.DocumentLines.Add(DocLine);
+                    // Only inserted lines that the list does not hold yet are added here. Merged
+                    // lines were already replaced in the list above, and a recalculated line is
+                    // already in it. If DocumentLines is null, this line throws after the row has
+                    // already been inserted.
+                    if (!header.DocumentLines.Contains(DocLine)) header.DocumentLines.Add(DocLine);
                     if (SharedModel.FullLogRegister) { 
                         GeneralHelpers.SaveToLog("GC_Collect ", "DocumentRepository AddLine", true);
                     }

@@ -50,7 +50,7 @@ namespace Android.Bluetooth
 
         public BluetoothDevice GetRemoteDevice(string address)
         {
-            if (address == null || address.Length != 17) throw new Java.Lang.IllegalArgumentException(address + " is not a valid Bluetooth address");
+            if (address == null || !System.Text.RegularExpressions.Regex.IsMatch(address, "^[0-9A-F]{2}(:[0-9A-F]{2}){5}$")) throw new Java.Lang.IllegalArgumentException(address + " is not a valid Bluetooth address");
             return Devices().FirstOrDefault(d => d.Address == address) ?? new BluetoothDevice(null, address, Bond.None);
         }
 
