@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -40,6 +41,16 @@ namespace MidaVo.Tests
             string file = Path.Combine(Folder, "Android", path);
             Directory.CreateDirectory(Path.GetDirectoryName(file));
             File.WriteAllText(file, content);
+        }
+
+        /// <summary>An update's zip: a file at the top named after it and PrintData/labels.txt naming it.</summary>
+        public void PutZip(string path)
+        {
+            Put(path, "");
+            File.Delete(Path.Combine(Folder, "Android", path));
+            using (var zip = ZipFile.Open(Path.Combine(Folder, "Android", path), ZipArchiveMode.Create))
+                foreach (string entry in new[] { Path.GetFileNameWithoutExtension(path) + ".txt", "PrintData/labels.txt" })
+                    using (var writer = new StreamWriter(zip.CreateEntry(entry).Open())) writer.Write(path);
         }
 
         static int FreePort()
@@ -105,7 +116,7 @@ namespace MidaVo.Tests
                 site.Put("C1/U1/UPDATE_LIST.txt", "APPVERSION|2.10\nAPPVERSION|1.2\nAPPVERSION|2.9\n");
                 site.Put("C1/UPDATE_LIST.txt", "APPVERSION|2.11\nAPPVERSION|2.10\n");
                 site.Put("STANDARD/UPDATE_LIST.txt", "APPVERSION|2.12\n");
-                foreach (var zip in new[] { "C1/U1/2.9.zip", "C1/U1/2.10.zip", "C1/U1/1.2.zip", "C1/2.11.zip", "STANDARD/2.12.zip" }) site.Put(zip, "data " + zip);
+                foreach (var zip in new[] { "C1/U1/2.9.zip", "C1/U1/2.10.zip", "C1/U1/1.2.zip", "C1/2.11.zip", "STANDARD/2.12.zip" }) site.PutZip(zip);
                 App.Sql("INSERT INTO AppStatusHistory (Action, UpdateType, AppUpdateVersion) VALUES ('Install', '', '2.0')");
                 Session.Parameter("WEBUPDATES_URL", site.HttpUrl);
                 Session.Parameter("WEBUPDATES_FTP_URL", site.FtpUrl);
@@ -117,16 +128,19 @@ namespace MidaVo.Tests
                 Assert.Equal(new[] { "User:2.9", "User:2.10", "Company:2.11", "Standard:2.12" },
                     SharedModel.GetDataQueryWithColumns("SELECT UpdateType, AppUpdateVersion FROM AppStatusHistory WHERE HistoryID > 1 ORDER BY HistoryID").Item2.Select(r => r["UpdateType"] + ":" + r["AppUpdateVersion"]));
                 Assert.Equal(new[] { "2.10.zip", "2.11.zip", "2.12.zip", "2.9.zip" }, Directory.GetFiles(App.Home, "*.zip").Select(Path.GetFileName).OrderBy(f => f));
-                Assert.Equal("data C1/U1/2.10.zip", File.ReadAllText(Path.Combine(App.Home, "2.10.zip")));
+                Assert.Equal("C1/U1/2.10.zip", File.ReadAllText(Path.Combine(App.Home, "2.10.txt")));
+                Assert.Equal("STANDARD/2.12.zip", File.ReadAllText(Path.Combine(App.Home, "PrintData", "labels.txt")));
                 Assert.EndsWith(Environment.NewLine + "2.12", Text("lblAppVersion"));
                 Assert.StartsWith("O seu equipamento já se encontra actualizado", Text("lblStatus"));
                 Assert.False(File.Exists(Path.Combine(site.Folder, "Android", "C1", "U1", "UPDATE_LIST.txt")));
                 Assert.Single(Directory.GetFiles(Path.Combine(site.Folder, "Android", "C1", "U1"), "UPDATE_LIST_*.txt"));
 
-                site.Put("C1/U1/UPDATE_LIST.txt", "APPVERSION|2.12\n");
+                site.Put("C1/UPDATE_LIST.txt", "APPVERSION|2.13\n");
                 site.Put("C1/U1/APP_UPDATE_LIST.txt", "EXECVERSION|0.1\n");
                 Synchronize();
+                Assert.Empty(App.Host.Dialogs);
                 Assert.Equal(5L, App.Scalar("SELECT count(*) FROM AppStatusHistory"));
+                Assert.EndsWith(Environment.NewLine + "2.12", Text("lblAppVersion"));
                 Assert.Equal(ViewStates.Gone, App.Host.FindView("WebView[0]").Visibility);
 
                 site.Put("C1/U1/APP_UPDATE_LIST.txt", "EXECVERSION|99.0\n");
@@ -136,6 +150,9 @@ namespace MidaVo.Tests
                 Assert.NotNull(page.Url);
                 Assert.Equal("Update App", App.Scalar("SELECT Action FROM AppStatusHistory ORDER BY HistoryID DESC LIMIT 1"));
             }
+            Synchronize();
+            Assert.Empty(App.Host.Dialogs);
+            Assert.StartsWith("O seu equipamento já se encontra actualizado", Text("lblStatus"));
         }
 
         [Fact]

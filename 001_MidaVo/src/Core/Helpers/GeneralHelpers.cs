@@ -203,14 +203,15 @@ namespace MidaVo.Core.Helpers
 
         /// <summary>
         /// Downloads folderUri/fileName into localFolder, reporting (file, percent) as it goes;
-        /// onCompleted runs only after a successful download. A failure is logged.
+        /// onCompleted runs when the download ends, whether it succeeded or not. A failure is
+        /// logged and leaves no local copy of the file, so the caller finds it missing.
         /// </summary>
         public static void DownloadFile2(string folderUri, string fileName, string localFolder, Action<string, double> onProgress, Action onCompleted)
         {
+            string target = Path.Combine(localFolder, fileName);
             try
             {
                 Directory.CreateDirectory(localFolder);
-                string target = Path.Combine(localFolder, fileName);
                 var request = System.Net.WebRequest.Create(folderUri.TrimEnd('/') + "/" + fileName);
                 using (var response = request.GetResponse())
                 using (var source = response.GetResponseStream())
@@ -232,7 +233,7 @@ namespace MidaVo.Core.Helpers
             catch (Exception ex)
             {
                 SaveToLog(ex.Message + " - " + folderUri + "/" + fileName, "DownloadFile2", true);
-                return;
+                foreach (string copy in new[] { target, target + ".part" }) if (File.Exists(copy)) File.Delete(copy);
             }
             onCompleted?.Invoke();
         }

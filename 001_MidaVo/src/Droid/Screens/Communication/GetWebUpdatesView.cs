@@ -617,11 +617,25 @@ namespace MidaVo.Droid.Screens.Communication
 
                     #region Desempacotamento da actualização
 
-                    Core.Model.SharedModel.appUpdateVersion = version;
+                    string zipFile = Path.Combine(Core.Model.SharedModel.appResourcesPath, version + ".zip");
+                    if (File.Exists(zipFile))
+                    {
+                        using (ZipArchive archive = ZipFile.OpenRead(zipFile))
+                        {
+                            foreach (ZipArchiveEntry entry in archive.Entries)
+                            {
+                                string target = Path.Combine(Core.Model.SharedModel.appResourcesPath, entry.FullName);
+                                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                                if (entry.Name != "") entry.ExtractToFile(target, true);
+                            }
+                        }
 
-                    AppStatusRepository.UpdateHistory("Update" + type.ToString(), type.ToString());
+                        Core.Model.SharedModel.appUpdateVersion = version;
 
-                    GeneralHelpers.LoadAppStatus(true);
+                        AppStatusRepository.UpdateHistory("Update" + type.ToString(), type.ToString());
+
+                        GeneralHelpers.LoadAppStatus(true);
+                    }
 
 
                     if (AvailableUpdatesList.Count > 0)
@@ -652,7 +666,7 @@ namespace MidaVo.Droid.Screens.Communication
                         }
                         else if (type == GeneralHelpers.UpdateTypeEnum.Standard)
                         {
-                            GetAvailableUpdates(uri, Core.Helpers.GeneralHelpers.UpdateTypeEnum.App);
+                            GetAvailableUpdates(Core.Model.SharedModel.GetWebUpdateFolder() + "/" + Core.Model.SharedModel.currentCompany.CompanyID + "/" + Core.Model.SharedModel.currentUser.UserID, Core.Helpers.GeneralHelpers.UpdateTypeEnum.App);
                         }
                     }
 
