@@ -22,7 +22,7 @@ namespace MidaVo.Tests
                     "INSERT INTO UILists (ID, ProfileID, DisplayName, TemplateIndex, SelectedTemplateIndex, ItemHeight, DisplaymaximumSearchItems) VALUES ('FORUM_USERS_LIST', 'P1', 'Utilizadores', 0, 0, 60, 50);" +
                     "INSERT INTO UIListSearchesItems (ListID, ProfileID, ID, IsActive, DisplayOrder, DisplayName, Query, IsDefault, AutoSearch) VALUES " +
                     "('FORUM_USERS_LIST', 'P1', 'S', 1, 1, 'Todos', 'SELECT UserID AS ID, UserName AS LINE1, '''' AS LINE2 FROM ForumMsgUsers WHERE CompanyID = ''[#COMPANY#]'' ORDER BY UserID', 1, 0);" +
-                    "INSERT INTO ForumMsg (MsgID, ParentMsgID, CompanyID, FromUserID, ToUserID, Subject, Description) VALUES (@p0, @p1, 'C1', 'U2', 'U1', 'Stock', 'Falta papel')", Stored.ToString(), Guid.Empty.ToString());
+                    "INSERT INTO ForumMsg (MsgID, ParentMsgID, CompanyID, FromUserID, ToUserID, Subject, Description) VALUES (@p0, @p1, 'C1', 'U2', 'U1', 'Stock', 'Falta papel')", Stored.ToString(), DBNull.Value);
             MultiListView.SelectedItems = null;
             ForumMsgView.BackPageType = typeof(MainView);
             ForumMsgView.BackPageID = "FORUM";

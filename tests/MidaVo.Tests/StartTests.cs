@@ -1,8 +1,10 @@
 using System.IO;
 using System.Linq;
+using Android.Graphics.Drawables;
 using Android.Widget;
 using MidaVo.Core.Model;
 using MidaVo.Droid.Adapters;
+using MidaVo.Droid.Helpers;
 using Xunit;
 
 namespace MidaVo.Tests
@@ -42,11 +44,20 @@ namespace MidaVo.Tests
             App.Sql("DELETE FROM UILists; DELETE FROM UIListSearchesItems; DELETE FROM Entity; " + MainMenu("P1"));
             App.Sql("INSERT INTO Entity (EntityID, Name) VALUES ('E2', 'Zeca'), ('E1', 'Maria')");
 
+            ImageLoader.Purge();
             App.Host.Run("start:MainView");
+            App.Host.Run("wait:200");
             ListView list = (ListView)App.Host.FindView("lstMain");
 
             Assert.Equal("Menu", App.Host.CurrentActivity.Title);
             Assert.Equal(new[] { "Maria", "Zeca" }, Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<TextView>(MidaVo.Droid.Resource.Id.text2).Text));
+            // Both rows have no icon, so both ask for the skin's arrow: each gets it, at the list's item height.
+            Assert.All(Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<ImageView>(MidaVo.Droid.Resource.Id.image1)), image =>
+            {
+                Assert.Equal(8, ((BitmapDrawable)image.Drawable).Bitmap.Width);
+                Assert.Equal(80, image.LayoutParameters.Width);
+                Assert.Equal(80, image.LayoutParameters.Height);
+            });
         }
 
         [Fact]

@@ -12,19 +12,23 @@ namespace MidaVo.Droid.Helpers
     public static class ImageLoader
     {
         static readonly Dictionary<string, Drawable> cache = new Dictionary<string, Drawable>();
-        static readonly HashSet<string> pending = new HashSet<string>();
+        static readonly Dictionary<string, List<IImageUpdated>> pending = new Dictionary<string, List<IImageUpdated>>();
 
         /// <summary>
         /// The image when it is already loaded; otherwise null, and notify hears of it once the
-        /// file has been read.
+        /// file has been read, as does every other caller that asked for the same file meanwhile.
         /// </summary>
         public static Drawable DefaultRequestImage(Uri uri, IImageUpdated notify)
         {
             string key = uri.ToString();
+            List<IImageUpdated> waiting;
             lock (cache)
             {
                 if (cache.TryGetValue(key, out Drawable image)) return image;
-                if (!pending.Add(key)) return null;
+                bool loading = pending.TryGetValue(key, out waiting);
+                if (!loading) pending[key] = waiting = new List<IImageUpdated>();
+                waiting.Add(notify);
+                if (loading) return null;
             }
             Task.Run(() =>
             {
@@ -35,7 +39,7 @@ namespace MidaVo.Droid.Helpers
                     if (bitmap == null) return;
                     cache[key] = new BitmapDrawable(bitmap);
                 }
-                notify?.UpdatedImage(uri);
+                foreach (IImageUpdated waiter in waiting) waiter?.UpdatedImage(uri);
             });
             return null;
         }

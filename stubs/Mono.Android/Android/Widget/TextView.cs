@@ -138,7 +138,9 @@ namespace Android.Widget
         public void SetImageResource(int resId) { ImageResource = resId; Drawable = null; }
         public void SetScaleType(ScaleType scaleType) { Scale = scaleType; }
 
-        internal override string Describe()
+        internal override string Describe() => DescribeImage() + (Width > 0 && Height > 0 ? " in " + Width + "x" + Height : "");
+
+        string DescribeImage()
         {
             if (ImageResource != 0) return "image @drawable/" + Content.Res.Resources.EntryName(ImageResource, "Drawable");
             var bitmap = (Drawable as Graphics.Drawables.BitmapDrawable)?.Bitmap;

@@ -18,7 +18,7 @@ namespace MidaVo.Droid.Core.Repository
             SharedModel.SkyDBDataReader = SharedModel.SkyDBCommand.ExecuteReader();
             if (SharedModel.SkyDBDataReader.Read())
             {
-                msg.ParentMsgID = Guid.Parse(SharedModel.SkyDBDataReader["ParentMsgID"].ToString());
+                msg.ParentMsgID = SharedModel.SkyDBDataReader["ParentMsgID"] is DBNull ? Guid.Empty : Guid.Parse(SharedModel.SkyDBDataReader["ParentMsgID"].ToString());
                 msg.Subject = SharedModel.SkyDBDataReader["Subject"].ToString();
                 msg.Description = SharedModel.SkyDBDataReader["Description"].ToString();
                 msg.FromUserID = SharedModel.SkyDBDataReader["FromUserID"].ToString();

@@ -38,6 +38,7 @@ namespace MidaVo.Droid.Screens.Main
 
             SearchListModel.SearchListItems search = list.List_SearchListItems.FirstOrDefault(s => s.IsDefault);
             if (search.Query == null) search = list.List_SearchListItems[0];
+            SharedModel.current2ndList = list;
             lstMain.Adapter = new GenericOptionItemListAdapter(this, GenericListRepository.LoadGenericListItems(list.ListID, search.Query));
         }
     }

@@ -54,6 +54,7 @@ namespace MidaVo.Droid.Screens.Main
 
             SearchListModel.SearchListItems search = list.List_SearchListItems.FirstOrDefault(s => s.IsDefault);
             if (search.Query == null) search = list.List_SearchListItems[0];
+            SharedModel.current2ndList = list;
             items = GenericListRepository.LoadGenericMultiListItems(ListID, search.Query, SelectedItems, MultiSelect);
             lstMultiList.Adapter = new GenericOptionItemListAdapter(this, items);
         }
