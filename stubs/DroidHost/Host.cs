@@ -66,6 +66,12 @@ namespace DroidHost
                 case "item": OnUiThread(() => ChooseItem(FindView(target), int.Parse(value))); break;
                 case "touch": OnUiThread(() => Touch(FindView(target), value)); break;
                 case "answer": OnUiThread(() => Dialogs.Last().Press(arg)); break;
+                case "link": FollowLink(target, value); break;
+                case "script":
+                    var call = System.Text.RegularExpressions.Regex.Match(value ?? "", @"^(\w+)\.(\w+)\((.*)\)$");
+                    if (!call.Success) throw new ArgumentException("Use script:<view>=<Interface>.<Method>(<argument>)");
+                    RunScript(target, call.Groups[1].Value, call.Groups[2].Value, call.Groups[3].Value);
+                    break;
                 default: throw new ArgumentException("Unknown step: " + step);
             }
             ActivityThread.WaitIdle();

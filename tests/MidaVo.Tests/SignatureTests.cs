@@ -89,6 +89,20 @@ namespace MidaVo.Tests
             var sent = App.Host.SentIntents.Last();
             Assert.Equal(Android.Content.Intent.ActionSend, sent.Action);
             Assert.Equal("<h1>FT 26/7</h1><p>Cliente Um</p>", sent.GetStringExtra(Android.Content.Intent.ExtraText));
+            Assert.Matches("^file:///.*/Doc_D_7.html$", ((Android.Webkit.WebView)App.Host.FindView("webView1")).Url);
+            Assert.Empty(App.Host.Dialogs);
+            SharedModel.currentDocument.Observation = "sent";
+            App.Host.Run("back");
+            Assert.IsType<GenericTabView>(App.Host.CurrentActivity);
+            Assert.Null(SharedModel.currentDocument.Observation);
+
+            int sentCount = App.Host.SentIntents.Count;
+            SignatureView.documentTypeID = "NC";
+            App.Host.Run("start:SignatureView");
+            Sign("signaturePad");
+            App.Host.Run("click:ImageButton[2]");
+            Assert.IsType<GenericTabView>(App.Host.CurrentActivity);
+            Assert.Equal(sentCount, App.Host.SentIntents.Count);
 
             SignatureView.documentTypeAllowSendEmail = false;
             App.Host.Run("start:SignatureView");
@@ -133,7 +147,7 @@ namespace MidaVo.Tests
                 Assert.Equal("file:///local/page.html", ((Android.Webkit.WebView)App.Host.FindView("webView1")).Url);
                 Assert.Empty(App.Host.Dialogs);
 
-                App.Host.FollowLink("webView1", "file:///local/next.html");
+                App.Host.Run("link:webView1=file:///local/next.html");
                 Assert.IsType<FullScreenBrowserView>(App.Host.CurrentActivity);
                 Assert.Equal("file:///local/next.html", ((Android.Webkit.WebView)App.Host.FindView("webView1")).Url);
 
@@ -147,7 +161,7 @@ namespace MidaVo.Tests
         {
             FullScreenBrowserView.url = "file:///local/page.html";
             App.Host.Run("start:FullScreenBrowserView");
-            App.Host.RunScript("webView1", "Android", "RunFunctions", "INFO_MSG|Gravado>ALERT_MSG|Sem stock>UNKNOWN|x");
+            App.Host.Run("script:webView1=Android.RunFunctions(INFO_MSG|Gravado>ALERT_MSG|Sem stock>UNKNOWN|x)");
 
             Assert.Equal("Gravado", App.Host.Toasts.Last());
             Assert.Equal("Sem stock", ((AlertDialog)App.Host.Dialogs.Single()).Message);

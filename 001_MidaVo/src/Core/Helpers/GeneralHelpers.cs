@@ -271,7 +271,8 @@ namespace MidaVo.Core.Helpers
         /// <summary>
         /// Fills the HTML template with the document's values: each [#Column#] becomes that
         /// column of the document (ids: document type, document id) and the session variables are
-        /// replaced. A template whose language file is missing uses the user's language.
+        /// replaced. A template whose language file is missing uses the user's language. False when
+        /// the template or the document is not there.
         /// </summary>
         public static bool GenerateHTML(string templateFile, string outHtmlFile, System.Collections.Generic.List<string> ids)
         {
@@ -283,7 +284,8 @@ namespace MidaVo.Core.Helpers
             SharedModel.AddSkyDBParameter(ref SharedModel.SkyDBCommand, "@DocTypeId", ids[0]);
             SharedModel.AddSkyDBParameter(ref SharedModel.SkyDBCommand, "@DocumentID", ids[1]);
             SharedModel.SkyDBDataReader = SharedModel.SkyDBCommand.ExecuteReader();
-            if (SharedModel.SkyDBDataReader.Read())
+            bool found = SharedModel.SkyDBDataReader.Read();
+            if (found)
             {
                 for (int i = 0; i < SharedModel.SkyDBDataReader.FieldCount; i++)
                 {
@@ -291,6 +293,7 @@ namespace MidaVo.Core.Helpers
                 }
             }
             SharedModel.SkyDBDataReaderClose();
+            if (!found) return false;
 
             Directory.CreateDirectory(Path.GetDirectoryName(outHtmlFile));
             File.WriteAllText(outHtmlFile, ReplaceCurrentVars(html));

@@ -1,9 +1,11 @@
+// Only the navigation target that the app's screens start: the real screen is not in this code
+// (see README).
 using Android.App;
 
 namespace MidaVo.Droid.Screens.Operation
 {
     /// <summary>
-    /// The document operation screen (lines of the document being made).
+    /// Where the browser's Back goes from a preview of the document being made.
     /// </summary>
     [Activity(Label = "MidaVo.DocumentOperation")]
     public class DocumentOperationView : Activity

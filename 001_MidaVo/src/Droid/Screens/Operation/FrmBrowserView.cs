@@ -2,32 +2,29 @@ using System.IO;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Webkit;
 using MidaVo.Core.Helpers;
 
 namespace MidaVo.Droid.Screens.Operation
 {
     /// <summary>
-    /// Shows a generated document page; with an e-mail address it hands the page to Android's
-    /// send intent for that address. The caller sets the statics before starting it.
+    /// Shows a generated document page in the app's browser screen (loading dialog, links, the
+    /// page's script bridge and Back by SharedModel.CurrentView); with an e-mail address it hands
+    /// the page to Android's send intent for that address. The caller sets the statics before
+    /// starting it; url is the page's local file.
     /// </summary>
     [Activity(Label = "MidaVo.FrmBrowser")]
-    public class FrmBrowserView : Activity
+    public class FrmBrowserView : FullScreenBrowserView
     {
         public static bool isPreview;
-        public static string url = string.Empty;
+        public static new string url = string.Empty;
         public static string email = string.Empty;
         public static string documentID = string.Empty;
         public static string entityID = string.Empty;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
+            FullScreenBrowserView.url = "file://" + url;
             base.OnCreate(savedInstanceState);
-            SetContentView(Resource.Layout.fullscreenbrowser);
-
-            WebView webView = FindViewById<WebView>(Resource.Id.webView1);
-            webView.Settings.JavaScriptEnabled = true;
-            webView.LoadUrl(url);
 
             if (!isPreview && !string.IsNullOrEmpty(email))
             {
