@@ -44,24 +44,28 @@ namespace MidaVo.Tests
             Assert.DoesNotContain("highlighted", State(Day(7)));
             Assert.Equal(First.ToString("MMMM yyyy", System.Globalization.CultureInfo.InvariantCulture), ((TextView)calendar.GetChildAt(0)).Text);
 
+            Activity shown = App.Host.CurrentActivity;
             App.Host.Run("click:ImageButton[3]");
-            Assert.False(App.Host.CurrentActivity is CalendarView);
+            Assert.NotSame(shown, App.Host.CurrentActivity);
             App.Host.Run("start:CalendarView");
+            shown = App.Host.CurrentActivity;
             App.Host.Run("back");
-            Assert.False(App.Host.CurrentActivity is CalendarView);
+            Assert.NotSame(shown, App.Host.CurrentActivity);
         }
 
         [Fact]
-        public void NewOpensTheTaskScreenOnTheSelectedDay()
+        public void NewTaskIsScheduledOnTheSelectedDay()
         {
-            App.Host.Run("click:" + Day(5));
+            App.Host.Run("click:" + Day(9));
             App.Host.Run("click:btnNew");
-
             Assert.IsType<TaskView>(App.Host.CurrentActivity);
-            Assert.True(TaskView.NewTask);
-            Assert.False(TaskView.TaskDetail);
-            Assert.Equal(Guid.Empty.ToString(), TaskView.CurrentTask.TaskID);
-            Assert.Equal(DateTime.Parse(Day(5)), TaskView.CurrentTask.TaskStartTime);
+            Assert.Equal(DateTime.Parse(Day(9)).ToString("g"), ((TextView)App.Host.FindView("txtTaskStartTime")).Text);
+            App.Host.Run("text:txtTaskDescription=Reunião");
+            App.Host.Run("click:btnSave");
+
+            Assert.IsType<CalendarView>(App.Host.CurrentActivity);
+            Assert.Equal("C1|SCHEDULED|0|" + Day(9) + " 00:00:00", App.Scalar("SELECT CompanyID || '|' || TaskStatus || '|' || TaskCompleted || '|' || TaskStartTime FROM Tasks WHERE TaskDescription = 'Reunião'"));
+            Assert.Contains("highlighted", State(Day(9)));
         }
 
         [Fact]
@@ -71,11 +75,17 @@ namespace MidaVo.Tests
             App.Host.Run("click:btnDetail");
             Assert.Equal(new[] { "Visita Ana", "Visita Rui" }, DialogRows());
 
+            App.Sql("UPDATE Tasks SET ContactName = 'Sr. Costa' WHERE TaskID = 'T2'");
             App.Host.Run("item:ListView[0]=1");
             Assert.IsType<TaskView>(App.Host.CurrentActivity);
-            Assert.True(TaskView.TaskDetail);
-            Assert.Equal("T2", TaskView.CurrentTask.TaskID);
-            Assert.Equal("Visita Rui", TaskView.CurrentTask.TaskDescription);
+            Assert.Equal("Visita Rui|" + DateTime.Parse(Day(3) + " 15:00").ToString("g") + "|Sr. Costa",
+                string.Join("|", new[] { "txtTaskDescription", "txtTaskStartTime", "txtContactName" }.Select(v => ((TextView)App.Host.FindView(v)).Text)));
+            Assert.False(App.Host.FindView("txtTaskDescription").Enabled);
+            App.Host.Run("text:txtObservations=Encomenda para janeiro");
+            App.Host.Run("click:btnSave");
+
+            Assert.IsType<CalendarView>(App.Host.CurrentActivity);
+            Assert.Equal("Encomenda para janeiro|Sr. Costa|Visita Rui", App.Scalar("SELECT Observations || '|' || ContactName || '|' || TaskDescription FROM Tasks WHERE TaskID = 'T2'"));
         }
 
         [Fact]

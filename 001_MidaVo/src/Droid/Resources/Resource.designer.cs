@@ -36,7 +36,11 @@ namespace MidaVo.Droid
             public const int lblDetail = 0x7f070017;
             public const int lblNew = 0x7f070019;
             public const int lblStatus = 0x7f070013;
+            public const int lblContactName = 0x7f070033;
+            public const int lblObservations = 0x7f070035;
             public const int lblSubject = 0x7f07001d;
+            public const int lblTaskDescription = 0x7f07002f;
+            public const int lblTaskStartTime = 0x7f070031;
             public const int lblTo = 0x7f07001f;
             public const int lstMain = 0x7f070001;
             public const int lstMultiList = 0x7f07001c;
@@ -54,11 +58,15 @@ namespace MidaVo.Droid
             public const int text3 = 0x7f070004;
             public const int title_new_devices = 0x7f070009;
             public const int title_paired_devices = 0x7f070008;
+            public const int txtContactName = 0x7f070034;
             public const int txtMessage = 0x7f070023;
             public const int txtMessageSubject = 0x7f07001e;
+            public const int txtObservations = 0x7f070036;
             public const int txtPrinterName = 0x7f07000a;
             public const int txtSignatureName = 0x7f070028;
             public const int txtSignatureObs = 0x7f070029;
+            public const int txtTaskDescription = 0x7f070030;
+            public const int txtTaskStartTime = 0x7f070032;
             public const int txtTo = 0x7f070020;
             public const int webView1 = 0x7f07002c;
         }
@@ -79,6 +87,7 @@ namespace MidaVo.Droid
             public const int MultiListView = 0x7f030008;
             public const int PrinterSettings = 0x7f030005;
             public const int signpad = 0x7f03000b;
+            public const int TaskView = 0x7f03000e;
         }
 
         public partial class Style
