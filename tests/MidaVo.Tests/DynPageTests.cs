@@ -19,11 +19,11 @@ namespace MidaVo.Tests
         {
             Session.Load();
             App.Sql("DROP TABLE IF EXISTS Client; DROP TABLE IF EXISTS Country; DROP TABLE IF EXISTS City; DROP TABLE IF EXISTS ClientOrder;" +
-                    "CREATE TABLE Client (ClientID TEXT, Name TEXT, Note TEXT, Town TEXT, Active INTEGER, CountryID TEXT);" +
+                    "CREATE TABLE Client (ClientID TEXT, Name TEXT, Note TEXT, Town TEXT, Active INTEGER, CountryID TEXT, City TEXT);" +
                     "CREATE TABLE Country (CountryID TEXT, Name TEXT); CREATE TABLE City (CountryID TEXT, Name TEXT);" +
                     "CREATE TABLE ClientOrder (ClientID TEXT, OrderNo TEXT, Total REAL);" +
-                    "INSERT INTO Client VALUES ('CL1', 'Maria Sousa', 'Cliente antigo', 'Braga', 1, 'PT'), ('CL2', 'Rui Lopes', '', 'Porto', 0, 'ES');" +
-                    "INSERT INTO Country VALUES ('ES', 'Espanha'), ('PT', 'Portugal');" +
+                    "INSERT INTO Client VALUES ('CL1', 'Maria Sousa', 'Cliente antigo', 'Braga', 1, 'PT', 'Lisboa'), ('CL2', 'Rui Lopes', '', 'Porto', 0, 'ES', 'Vigo');" +
+                    "INSERT INTO Country VALUES ('ES', 'Espanha'), ('PT', 'Portugal'), ('CH', 'Suíça');" +
                     "INSERT INTO City VALUES ('PT', 'Lisboa'), ('PT', 'Braga'), ('ES', 'Madrid'), ('ES', 'Vigo'), ('ES', 'Sevilha');" +
                     "INSERT INTO ClientOrder VALUES ('CL1', 'E-001', 12.5), ('CL1', 'E-002', 40), ('CL2', 'E-003', 7);" +
                     "DELETE FROM DynamicFileSettings; INSERT INTO DynamicFileSettings (DynFileID, DynFileType, CompanyID, ProfileID, UserID, DynFileContent) VALUES ('CLIENT', 'DYN_PAGE', '*', '*', '*', @p0)",
@@ -57,9 +57,9 @@ namespace MidaVo.Tests
             Assert.Equal("Cliente antigo", View<EditText>("txtNote").Text);
             Assert.Equal("Braga", View<TextView>("lblTown").Text);
             Assert.True(View<CheckBox>("chkActive").Checked);
-            Assert.Equal(new[] { "Espanha", "Portugal" }, Items("cbCountry"));
+            Assert.Equal(new[] { "Espanha", "Portugal", "Suíça" }, Items("cbCountry"));
             Assert.Equal(1, View<Spinner>("cbCountry").SelectedItemPosition);
-            Assert.Empty(Items("cbCity"));
+            Assert.Equal("E-001\nE-002", View<TextView>("lblOrderList").Text);
             Assert.NotNull(View<ImageView>("picLogo").Drawable);
             Assert.DoesNotContain("txtOff", App.Host.Screen());
 
@@ -74,13 +74,23 @@ namespace MidaVo.Tests
         }
 
         [Fact]
+        public void StartValuesReadOtherObjectsAndShowTheSavedChild()
+        {
+            Assert.Equal("Portugal", View<TextView>("lblCountry").Text);
+            Assert.Equal("2 cidades", View<TextView>("lblCities").Text);
+            Assert.Equal(new[] { "Cidade de Braga", "Cidade de Lisboa" }, Items("cbCity"));
+            Assert.Equal(1, View<Spinner>("cbCity").SelectedItemPosition);
+        }
+
+        [Fact]
         public void ChoosingAParentItemReloadsTheItemsOfItsChild()
         {
             App.Host.Run("item:cbCountry=0");
-            Assert.Equal(new[] { "Madrid", "Sevilha", "Vigo" }, Items("cbCity"));
+            Assert.Equal(new[] { "Cidade de Madrid", "Cidade de Sevilha", "Cidade de Vigo" }, Items("cbCity"));
 
-            App.Host.Run("item:cbCountry=1");
-            Assert.Equal(new[] { "Braga", "Lisboa" }, Items("cbCity"));
+            App.Host.Run("item:cbCountry=2");
+            Assert.Equal(new[] { "" }, Items("cbCity"));
+            Assert.Equal("0 cidades", View<TextView>("lblCities").Text);
         }
 
         [Fact]

@@ -199,14 +199,32 @@ namespace Android.Widget
     /// <summary>Shows the selected item; choosing another fires ItemSelected.</summary>
     public class Spinner : AdapterView
     {
+        int reportedPosition = -1;
+
         public Spinner(Context context) : base(context) { }
-        public ISpinnerAdapter Adapter { get => (ISpinnerAdapter)RawAdapter; set => RawAdapter = value; }
+        /// <summary>New data starts at its first item, which is reported as a new selection.</summary>
+        public ISpinnerAdapter Adapter { get => (ISpinnerAdapter)RawAdapter; set { SelectedItemPosition = reportedPosition = -1; RawAdapter = value; } }
 
         internal override void Refresh()
         {
             if (SelectedItemPosition >= Count) SelectedItemPosition = Count - 1;
             if (SelectedItemPosition < 0 && Count > 0) SelectedItemPosition = 0;
             ShowSelected();
+            ReportSelectionAfterLayout();
+        }
+
+        /// <summary>
+        /// As on Android, a selection set in code (or the first item of new data) is reported after
+        /// layout, from the UI thread's queue, when it differs from the one last reported.
+        /// </summary>
+        void ReportSelectionAfterLayout()
+        {
+            App.ActivityThread.Post(() =>
+            {
+                if (SelectedItemPosition == reportedPosition) return;
+                reportedPosition = SelectedItemPosition;
+                if (reportedPosition >= 0) FireItemSelected(GetChildAt(0), reportedPosition, ItemId(reportedPosition));
+            });
         }
 
         void ShowSelected()
@@ -218,16 +236,16 @@ namespace Android.Widget
         public void SetSelection(int position)
         {
             if (position < 0 || position >= Count) return;
-            bool changed = position != SelectedItemPosition;
             SelectedItemPosition = position;
             ShowSelected();
-            if (changed) FireItemSelected(GetChildAt(0), position, ItemId(position));
+            ReportSelectionAfterLayout();
         }
 
         /// <summary>The user picks an item from the drop-down.</summary>
         internal void Choose(int position)
         {
-            SelectedItemPosition = position;
+            if (position < 0 || position >= Count) throw new ArgumentOutOfRangeException(nameof(position), "The spinner has " + Count + " items");
+            SelectedItemPosition = reportedPosition = position;
             ShowSelected();
             FireItemSelected(GetChildAt(0), position, ItemId(position));
         }

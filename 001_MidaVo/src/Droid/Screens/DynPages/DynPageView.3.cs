@@ -417,21 +417,21 @@ namespace MidaVo.Droid.Screens.DynPages
                                     else
                                     {
                                         rowCount = 0;
-                                        if (sql_reader.IsClosed)
+                                        if (!sql_reader.IsClosed)
                                         {
                                             isFirstRow = false;
-                                            while (sql_reader.Read())
+                                            do
                                             {
                                                 Array.Resize(ref values, rowCount + 1);
                                                 try
                                                 {
                                                     if (GeneralHelpers.IsNumeric(fieldIndex))
                                                     {
-                                                        values[0] = sql_reader[Convert.ToInt32(fieldIndex)].ToString().Trim().Replace("/n", Environment.NewLine);
+                                                        values[rowCount] = sql_reader[Convert.ToInt32(fieldIndex)].ToString().Trim().Replace("/n", Environment.NewLine);
                                                     }
                                                     else
                                                     {
-                                                        values[0] = sql_reader[Convert.ToInt32(fieldIndex)].ToString().Trim().Replace("/n", Environment.NewLine);
+                                                        values[rowCount] = sql_reader[Convert.ToInt32(fieldIndex)].ToString().Trim().Replace("/n", Environment.NewLine);
                                                     }
                                                 }
                                                 catch (Exception)
@@ -439,7 +439,7 @@ namespace MidaVo.Droid.Screens.DynPages
                                                     values[rowCount] = "";
                                                 }
                                                 rowCount++;
-                                            }
+                                            } while (sql_reader.Read());
                                         }
                                     }
                                 }
@@ -471,10 +471,10 @@ namespace MidaVo.Droid.Screens.DynPages
                                     else
                                     {
                                         rowCount = 0;
-                                        if (sql_reader.IsClosed)
+                                        if (!sql_reader.IsClosed)
                                         {
                                             isFirstRow = false;
-                                            while (sql_reader.Read())
+                                            do
                                             {
                                                 Array.Resize(ref values, rowCount + 1);
                                                 try
@@ -486,7 +486,7 @@ namespace MidaVo.Droid.Screens.DynPages
                                                     values[rowCount] = "";
                                                 }
                                                 rowCount++;
-                                            }
+                                            } while (sql_reader.Read());
                                         }
                                     }
                                 }
@@ -517,10 +517,10 @@ namespace MidaVo.Droid.Screens.DynPages
                                 else
                                 {
                                     rowCount = 0;
-                                    if (sql_reader.IsClosed)
+                                    if (!sql_reader.IsClosed)
                                     {
                                         isFirstRow = false;
-                                        while (sql_reader.Read())
+                                        do
                                         {
                                             Array.Resize(ref values, rowCount + 1);
                                             try
@@ -532,7 +532,7 @@ namespace MidaVo.Droid.Screens.DynPages
                                                 values[rowCount] = "";
                                             }
                                             rowCount++;
-                                        }
+                                        } while (sql_reader.Read());
                                     }
                                 }
                             }

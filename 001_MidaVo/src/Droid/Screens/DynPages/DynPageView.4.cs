@@ -367,17 +367,17 @@ namespace MidaVo.Droid.Screens.DynPages
                                 }
                                 rowcounter += 1;
                             }
-                            // With no rows, slot 0 is filled with an empty value and id "0". This
-                            // needs the arrays to exist already with at least one element.
+                            // With no rows, the combo keeps one item: an empty value with id "0".
                             if (rowcounter == 0)
                             {
-                                OBJ.OBJ_DATA.OBJ_DATA_VALUE_READ[0] = "";
-                                OBJ.OBJ_DATAID.OBJ_DATA_VALUE_READ[0] = "0";
+                                OBJ.OBJ_DATA.OBJ_DATA_VALUE_READ = new string[] { "" };
+                                OBJ.OBJ_DATAID.OBJ_DATA_VALUE_READ = new string[] { "0" };
                             }
-                            // From here rowcounter is the index of the last row, for example 3
-                            // rows give 2, and the loops below run with i <= rowcounter.
-                            rowcounter -= 1;
                         }
+                        // From here rowcounter is the index of the last row read, for example 3
+                        // rows give 2, and the loops below run with i <= rowcounter; with no row
+                        // read here (none, or a reader opened by the caller) they do not run.
+                        rowcounter -= 1;
 
                         //--------------get multiplo
                         if (!String.IsNullOrEmpty(OBJ.OBJ_DATA.OBJ_DATA_MULTIPLO.Trim()))
@@ -403,7 +403,6 @@ namespace MidaVo.Droid.Screens.DynPages
                         }
 
                         //--------------GET FORMAT
-                        rowcounter -= 1;
                         if (!String.IsNullOrEmpty(OBJ.OBJ_DATA.OBJ_DATA_FORMAT.Trim()))
                         {
                             string format = "";
@@ -429,10 +428,7 @@ namespace MidaVo.Droid.Screens.DynPages
                                         }
                                         else
                                         {
-                                            // For text values the arguments are reversed: the
-                                            // value itself is the format string and the format is
-                                            // the argument.
-                                            OBJ.OBJ_DATA.OBJ_DATA_VALUE_READ[i] = string.Format(Convert.ToString(OBJ.OBJ_DATA.OBJ_DATA_VALUE_READ[i]), format);
+                                            OBJ.OBJ_DATA.OBJ_DATA_VALUE_READ[i] = string.Format(format, Convert.ToString(OBJ.OBJ_DATA.OBJ_DATA_VALUE_READ[i]));
                                         }
                                     }
                                 }

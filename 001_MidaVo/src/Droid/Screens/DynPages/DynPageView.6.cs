@@ -103,6 +103,21 @@ namespace MidaVo.Droid.Screens.DynPages
                 ViewsToAdd.Clear();
                 pnlLoadForm.AddView(page);
             }
+
+            // The queries were read before any object existed, so those that read another object
+            // (#PG_) are loaded again into their objects now that the objects are there.
+            List<int> pg_queries = Enumerable.Range(0, frm.FORM_DATA.QR_READ.Length).Where(rd => get_query_sql(frm.FORM_DATA.QR_READ[rd]).Contains("#PG_")).ToList();
+            foreach (SkyFormFORMSOBJECTS objects in frm.FORMS.Select(f => f.OBJECTS))
+            {
+                foreach (string name in objects.FORM_OBJECT_TEXTBOX.Where(o => pg_queries.Contains(query_index(o.OBJ_VALUE))).Select(o => o.OBJ_NAME)
+                    .Concat(objects.FORM_OBJECT_LABEL.Where(o => pg_queries.Contains(query_index(o.OBJ_VALUE))).Select(o => o.OBJ_NAME))
+                    .Concat(objects.FORM_OBJECT_CHECKBOX.Where(o => pg_queries.Contains(query_index(o.OBJ_VALUE))).Select(o => o.OBJ_NAME))
+                    .Concat(objects.FORM_OBJECT_COMBOBOX.Where(o => pg_queries.Contains(query_index(o.OBJ_DATA?.OBJ_DATA_VALUE)) || pg_queries.Contains(query_index(o.OBJ_SELECT_VALUE))).Select(o => o.OBJ_NAME))
+                    .Concat(objects.FORM_OBJECT_LISTVIEW.Where(o => pg_queries.Contains(query_index(o.OBJ_DATA_QUERY))).Select(o => o.OBJ_NAME)).ToList())
+                {
+                    refresh_object(name);
+                }
+            }
             go_to_pag(0);
             IsStarting = false;
         }
