@@ -113,7 +113,7 @@ namespace MidaVo.Droid.Screens.DynPages
                     .Concat(objects.FORM_OBJECT_LABEL.Where(o => pg_queries.Contains(query_index(o.OBJ_VALUE))).Select(o => o.OBJ_NAME))
                     .Concat(objects.FORM_OBJECT_CHECKBOX.Where(o => pg_queries.Contains(query_index(o.OBJ_VALUE))).Select(o => o.OBJ_NAME))
                     .Concat(objects.FORM_OBJECT_COMBOBOX.Where(o => pg_queries.Contains(query_index(o.OBJ_DATA?.OBJ_DATA_VALUE)) || pg_queries.Contains(query_index(o.OBJ_SELECT_VALUE))).Select(o => o.OBJ_NAME))
-                    .Concat(objects.FORM_OBJECT_LISTVIEW.Where(o => pg_queries.Contains(query_index(o.OBJ_DATA_QUERY))).Select(o => o.OBJ_NAME)).ToList())
+                    .Concat(objects.FORM_OBJECT_LISTVIEW.Where(o => pg_queries.Contains(query_index(o.OBJ_DATA_QUERY))).Select(o => o.OBJ_NAME)))
                 {
                     refresh_object(name);
                 }
