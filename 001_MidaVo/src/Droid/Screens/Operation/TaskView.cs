@@ -37,7 +37,7 @@ namespace MidaVo.Droid.Screens.Operation
         private TextView txtTaskStartTime;
         private EditText txtContactName;
         private EditText txtObservations;
-        private ImageButton btnSave;
+        private ImageView btnSave;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -52,19 +52,14 @@ namespace MidaVo.Droid.Screens.Operation
             txtTaskStartTime = FindViewById<TextView>(Resource.Id.txtTaskStartTime);
             txtContactName = FindViewById<EditText>(Resource.Id.txtContactName);
             txtObservations = FindViewById<EditText>(Resource.Id.txtObservations);
-            btnSave = FindViewById<ImageButton>(Resource.Id.btnSave);
+            btnSave = FindViewById<ImageView>(Resource.Id.btnSave);
 
             FindViewById<TextView>(Resource.Id.lblTaskDescription).Text = GeneralHelpers.translate("descrição");
             FindViewById<TextView>(Resource.Id.lblTaskStartTime).Text = GeneralHelpers.translate("início");
             FindViewById<TextView>(Resource.Id.lblContactName).Text = GeneralHelpers.translate("contacto");
             FindViewById<TextView>(Resource.Id.lblObservations).Text = GeneralHelpers.translate("observações");
 
-            btnSave.SetBackgroundColor(Color.Transparent);
-            using (Bitmap bitmap = BitmapFactory.DecodeFile(SharedModel.appSkinImagesPath + "/BUTTONS/btnSave.png"))
-            {
-                btnSave.SetImageBitmap(bitmap);
-                btnSave.SetScaleType(ImageView.ScaleType.FitCenter);
-            }
+            AndroidHelpers.SetImageBackgroud(ref btnSave, SharedModel.appSkinImagesPath + "/BUTTONS/btnSave.png");
 
             #region Navigation bar
 
