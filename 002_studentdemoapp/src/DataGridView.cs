@@ -169,8 +169,7 @@ namespace student_demo_app
             if (num_time_long_clk >= 10)
             {
                 timer_long_click.Stop();
-                // The tick count is reset here and not when the timer is stopped elsewhere, so a
-                // press that is cancelled early leaves its ticks counted toward the next press.
+                // The tick count is reset here and when a press starts.
                 num_time_long_clk = 0;
                 // Elapsed runs on a thread-pool thread, so the event is marshalled to the UI
                 // thread before any handler touches views.
@@ -394,6 +393,8 @@ namespace student_demo_app
         private void event_ScrollChange()
         {
             timer_long_click.Stop();
+            // No row was pressed in the rows shown now (an empty or a shorter table).
+            if (index_item_click >= linearLayout_row.Count) return;
             // A background resource is used only when both the normal and the pressed resource are
             // set; otherwise plain colors are used. The same rule holds everywhere a row
             // background changes.
@@ -534,7 +535,7 @@ namespace student_demo_app
         private void add_rows(DataTable table)
         {
             linearLayout_row = new List<LinearLayout>();
-            // Arrays are sized to the full table even though at most ten rows are built.
+            // Arrays are sized to the full table; every row is built.
             textViews_row = new TextView[count_row, count_colum];
             textViews_row_resize = new TextView[count_row, count_colum];
 
@@ -546,12 +547,6 @@ namespace student_demo_app
             linearLayout_rows.SetBackgroundColor(DGV_Row_BackGroundColor);
             imageview_row = new ImageView[count_row, count_colum];
             Int32 count_row_find = table.Rows.Count;
-            // Only the first ten rows become views. With 25 rows in the table, rows 10 to 24 are
-            // not shown.
-            if (table.Rows.Count > 10)
-            {
-                count_row_find = 10;
-            }
             for (Int32 j = 0; j < count_row_find; j++)
             {
                 linearLayout_row.Add(new LinearLayout(base.Context)
@@ -590,9 +585,8 @@ namespace student_demo_app
                         textViews_row[j, k].LayoutParameters = bool_con;
 
                         // The value's text is tested by its first character, so "True" gives the
-                        // true style and any other text gives the false style. An empty string
-                        // throws here.
-                        if (table.Rows[j][k].ToString()[0] == 'T')
+                        // true style and any other text, or none, gives the false style.
+                        if (table.Rows[j][k].ToString().StartsWith("T"))
                         {
                             if (DGV_Colum_Bool_True_BackGroundResource != -1)
                             {
@@ -619,7 +613,7 @@ namespace student_demo_app
                     {
                         textViews_row[j, k] = new TextView(Contex)
                         {
-                            Text = Convert.ToDateTime(table.Rows[j][k]).ToString(DGV_FormatDateTime),
+                            Text = table.Rows[j][k] is DBNull ? "" : Convert.ToDateTime(table.Rows[j][k]).ToString(DGV_FormatDateTime),
                             TextAlignment = DGV_Row_TextAlignment,
                             Typeface = DGV_Row_Typeface,
                             TextSize = DGV_Row_TextSize,
@@ -715,6 +709,7 @@ namespace student_demo_app
                     }
                     index_item_click = (Int32)ln.Tag;
                     down_y_item_click = e.Event.GetY();
+                    num_time_long_clk = 0;
                     timer_long_click.Start();
                     break;
                 case MotionEventActions.Move:
@@ -761,7 +756,7 @@ namespace student_demo_app
             {
                 for (Int32 i = 0; i < linearLayout_row.Count; i++)
                 {
-                    // Only rows that have views are changed; linearLayout_row holds at most ten.
+                    // Only rows that have views are changed.
                     var parm = textViews_row[i, index_colum].LayoutParameters;
 
                     // A new 26 by 25 params keeps the square centered in the new column width,
@@ -830,10 +825,6 @@ namespace student_demo_app
             linearLayout_rows.RemoveAllViews();
             linearLayout_row.Clear();
             Int32 count_row_find = table.Rows.Count;
-            if (table.Rows.Count > 10)
-            {
-                count_row_find = 10;
-            }
             for (Int32 j = 0; j < count_row_find; j++)
             {
                 linearLayout_row.Add(new LinearLayout(base.Context)
@@ -864,7 +855,7 @@ namespace student_demo_app
 
                         textViews_row[j, k].LayoutParameters = bool_con;
 
-                        if (table.Rows[j][k].ToString()[0] == 'T')
+                        if (table.Rows[j][k].ToString().StartsWith("T"))
                         {
                             if (DGV_Colum_Bool_True_BackGroundResource != -1)
                             {
@@ -893,7 +884,7 @@ namespace student_demo_app
                     {
                         textViews_row[j, k] = new TextView(Contex)
                         {
-                            Text = Convert.ToDateTime(table.Rows[j][k]).ToString(DGV_FormatDateTime),
+                            Text = table.Rows[j][k] is DBNull ? "" : Convert.ToDateTime(table.Rows[j][k]).ToString(DGV_FormatDateTime),
                             TextAlignment = DGV_Row_TextAlignment,
                             Typeface = DGV_Row_Typeface,
                             TextSize = DGV_Row_TextSize,

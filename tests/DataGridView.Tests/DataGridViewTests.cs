@@ -84,13 +84,15 @@ namespace DataGridView.Tests
         }
 
         [Fact]
-        public void GridShowsTheHeaderAndAtMostTenRowsWithTheirSettings()
+        public void GridShowsTheHeaderAndEveryRowWithTheirSettings()
         {
-            var grid = Show(Students(12), g => { g.DGV_FormatDateTime = "yyyy-MM-dd"; g.DGV_Rows_TextColor = Color.Gray; g.DGV_Row_Typeface = Typeface.Monospace; g.DGV_height_Cell_Image = 30; });
+            var table = Students(12);
+            table.Rows[3]["Active"] = table.Rows[3]["Since"] = DBNull.Value;
+            var grid = Show(table, g => { g.DGV_FormatDateTime = "yyyy-MM-dd"; g.DGV_Rows_TextColor = Color.Gray; g.DGV_Row_Typeface = Typeface.Monospace; g.DGV_height_Cell_Image = 30; });
 
             Assert.Equal(new[] { "Name", " ", "Active", " ", "Since", " ", "Photo", " " }, Enumerable.Range(0, Header(grid).ChildCount).Select(i => ((TextView)Header(grid).GetChildAt(i)).Text));
             Assert.Equal(Color.Blue, Header(grid).GetChildAt(1).BackgroundColor);
-            Assert.Equal(10, Rows(grid).ChildCount);
+            Assert.Equal(12, Rows(grid).ChildCount);
             var name = (TextView)Cell(grid, 0, 0);
             Assert.Equal("Maria", name.Text);
             Assert.Equal(100, name.LayoutParameters.Width);
@@ -103,6 +105,12 @@ namespace DataGridView.Tests
             Assert.Equal(21, ((BitmapDrawable)photo.Drawable).Bitmap.Width);
             Assert.Equal(30, photo.LayoutParameters.Height);
             Assert.Null(((BitmapDrawable)((ImageView)Cell(grid, 2, 3)).Drawable)?.Bitmap);
+            Assert.Equal(Color.Red, Cell(grid, 3, 1).BackgroundColor);
+            Assert.Equal("", ((TextView)Cell(grid, 3, 2)).Text);
+
+            Tap(Header(grid).GetChildAt(0));
+            Assert.Equal(12, Rows(grid).ChildCount);
+            Assert.Equal("S9", Names(grid)[11]);
         }
 
         [Fact]
@@ -115,6 +123,14 @@ namespace DataGridView.Tests
 
             Assert.Equal(new[] { "Ana", "Rui", "S3" }, Names(grid));
             Assert.Equal(8, Header(grid).ChildCount);
+
+            // A drag after the row pressed last is gone.
+            Tap(Rows(grid).GetChildAt(2));
+            Host.RunOnUiThread(() => grid.DGV_Table_DGV = Students(1));
+            Host.Touch(grid.GetChildAt(1), MotionEventActions.Down, 5, 5);
+            Host.Touch(grid.GetChildAt(1), MotionEventActions.Move, 5, 40);
+            Host.Touch(grid.GetChildAt(1), MotionEventActions.Up, 5, 40);
+            Assert.Equal(new[] { "Maria" }, Names(grid));
         }
 
         [Fact]
@@ -188,6 +204,18 @@ namespace DataGridView.Tests
             Host.Touch(Rows(grid).GetChildAt(0), MotionEventActions.Up, 5, 5);
             Thread.Sleep(400);
             Assert.Null(pressed);
+
+            // A short press does not count toward the next one.
+            grid = Show(Students(), g => g.DGV_MSecond_Long_Click = 100);
+            grid.DGV_OnLongClick_Item += () => pressed = grid.DGV_GetItemsLongClick();
+            Host.Touch(Rows(grid).GetChildAt(0), MotionEventActions.Down, 5, 5);
+            Thread.Sleep(850);
+            Host.Touch(Rows(grid).GetChildAt(0), MotionEventActions.Up, 5, 5);
+            Host.Touch(Rows(grid).GetChildAt(0), MotionEventActions.Down, 5, 5);
+            Thread.Sleep(450);
+            Host.Run("wait:10");
+            Assert.Null(pressed);
+            Host.Touch(Rows(grid).GetChildAt(0), MotionEventActions.Up, 5, 5);
         }
 
         [Fact]

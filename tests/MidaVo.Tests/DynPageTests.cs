@@ -55,8 +55,14 @@ namespace MidaVo.Tests
             Assert.Equal(new Color(255, 255, 200), name.BackgroundColor);
             Assert.Equal(40, ((Android.Text.InputFilterLengthFilter)name.Filters.Single()).Max);
             Assert.Equal("Cliente antigo", View<EditText>("txtNote").Text);
+            Assert.False(View<EditText>("txtNote").SingleLine);
+            Assert.Equal(3, View<EditText>("txtNote").MaxLines);
+            Assert.Equal(Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationEmailAddress, View<EditText>("txtMail").InputType);
+            Assert.Equal(Android.Text.InputTypes.ClassDatetime | Android.Text.InputTypes.DatetimeVariationDate, View<EditText>("txtSince").InputType);
+            Assert.Equal("105", View<TextView>("lblTotal").Text);
             Assert.Equal("Braga", View<TextView>("lblTown").Text);
             Assert.True(View<CheckBox>("chkActive").Checked);
+            Assert.Equal(GravityFlags.Right | GravityFlags.Bottom, View<CheckBox>("chkActive").Gravity);
             Assert.Equal(new[] { "Espanha", "Portugal", "Suíça" }, Items("cbCountry"));
             Assert.Equal(1, View<Spinner>("cbCountry").SelectedItemPosition);
             Assert.Equal("E-001\nE-002", View<TextView>("lblOrderList").Text);
@@ -105,6 +111,9 @@ namespace MidaVo.Tests
             App.Host.Run("text:txtNote=ligar");
             App.Host.Run("key:txtNote=Enter");
             Assert.Equal("", View<EditText>("txtNote").Text);
+
+            App.Host.Run("key:txtMail=Enter");
+            Assert.Single(File.ReadAllLines(System.IO.Path.Combine(SharedModel.appResourcesPath, "MidaVo.log")), l => l.Contains("#MAIL_FUNC"));
 
             App.Host.Run("click:picLogo");
             Assert.Equal("", View<TextView>("lblTown").Text);

@@ -98,6 +98,14 @@ namespace MidaVo.Tests
             {
                 App.Sql("ALTER TABLE ForumMsgAway RENAME TO ForumMsg");
             }
+            App.Host.Run("answer:OK");
+
+            MultiListView.SelectedItems = null;
+            Open(true, Guid.NewGuid());
+            App.Host.Run("text:txtMessage=Olá");
+            App.Host.Run("click:ImageButton[2]");
+            Assert.IsType<ForumMsgView>(App.Host.CurrentActivity);
+            Assert.Equal("Não foi possível guardar a Mensagem!", ((AlertDialog)App.Host.Dialogs.Single()).Message);
         }
     }
 }

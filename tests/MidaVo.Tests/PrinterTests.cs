@@ -116,6 +116,16 @@ namespace MidaVo.Tests
             App.Host.Run("click:btnTestPrinter");
             Assert.Equal("DeviceNotConnected", ((AlertDialog)App.Host.Dialogs.Single()).Message);
             App.Host.Run("answer:OK");
+
+            // The connection drops while the page is written.
+            string capture = Path.Combine(Bluetooth, "00-11-22-33-44-66.out");
+            File.Delete(capture);
+            Directory.CreateDirectory(capture);
+            SharedModel.CurrentMacAddressPrinter = "00:11:22:33:44:66";
+            App.Host.Run("click:btnTestPrinter");
+            Directory.Delete(capture);
+            Assert.Equal("PrintError", ((AlertDialog)App.Host.Dialogs.Single()).Message);
+            App.Host.Run("answer:OK");
         }
 
         [Fact]
@@ -129,6 +139,8 @@ namespace MidaVo.Tests
             Assert.Equal("a" + screen.getBarcodeStr("5601") + "b", barcode);
             GeneralHelpers.ReplacePrintQRCodeCommands("[#QRCODE#]https://x.example/doc?id=7[#/QRCODE#]", out string qr);
             Assert.Equal(screen.print_qr_code("https://x.example/doc?id=7"), GeneralHelpers.ReplaceCharsInString(qr, "#CHAR"));
+            byte[] longQr = SharedModel.CurrentPrintEncoding.GetBytes(screen.qr_code(new string('A', 300)));
+            Assert.Equal(new byte[] { 29, 40, 107, 47, 1, 48, 80, 48 }, longQr.Skip(33).Take(8));
             GeneralHelpers.ReplacePrintQRCodeCommands("no tags", out string plain);
             Assert.Equal("no tags", plain);
         }

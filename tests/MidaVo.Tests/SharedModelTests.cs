@@ -19,6 +19,8 @@ namespace MidaVo.Tests
         [Fact]
         public void CommandsScalarsAndReadersRunOnTheAppDatabase()
         {
+            SharedModel.SkyDBCommand = null;
+            SharedModel.SkyDBDataReader = null;
             Assert.True(SharedModel.closeConn());
             Assert.Equal(ConnectionState.Closed, SharedModel.SkyDBConnection.State);
             Assert.True(SharedModel.openConn());

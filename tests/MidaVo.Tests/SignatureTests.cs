@@ -129,6 +129,12 @@ namespace MidaVo.Tests
 
             Sign("signature");
             App.Host.Run("text:txtSignatureObs=Entregue");
+            App.Sql("CREATE TEMP TRIGGER NoSave BEFORE UPDATE ON Document BEGIN SELECT RAISE(ABORT, 'locked'); END");
+            App.Host.Run("click:ImageButton[1]");
+            App.Sql("DROP TRIGGER NoSave");
+            Assert.Equal("Não foi possível guardar assinatura!", ((AlertDialog)App.Host.Dialogs.Single()).Message);
+            Assert.False(File.Exists(Path.Combine(Signatures, "D_7.png")));
+            App.Host.Run("answer:OK");
             App.Host.Run("click:ImageButton[1]");
 
             Assert.IsType<MainView>(App.Host.CurrentActivity);

@@ -147,7 +147,8 @@ namespace MidaVo.Tests
                 Synchronize();
                 var page = (WebView)App.Host.FindView("WebView[0]");
                 Assert.Equal(ViewStates.Visible, page.Visibility);
-                Assert.NotNull(page.Url);
+                Assert.StartsWith("https://", page.Url);
+                Assert.Equal("Atualização: App v:99.0", Text("lblStatus"));
                 Assert.Equal("Update App", App.Scalar("SELECT Action FROM AppStatusHistory ORDER BY HistoryID DESC LIMIT 1"));
             }
             Synchronize();

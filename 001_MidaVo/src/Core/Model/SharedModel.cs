@@ -112,10 +112,7 @@ namespace MidaVo.Core.Model
         public static ArticleModel currentArticle = new ArticleModel();
 
         public static DocumentTypeModel currentAccountingDocumentType = new DocumentTypeModel();
-        /// <summary>
-        /// The current sales document type is passed here, not currentAccountingDocumentType.
-        /// </summary>
-        public static DocumentAccountingModel currentAccountingDocument = new DocumentAccountingModel(currentDocumentType, currentEntity);
+        public static DocumentAccountingModel currentAccountingDocument = new DocumentAccountingModel(currentAccountingDocumentType, currentEntity);
         public static PaymentMethodModel currentPaymentMethod = new PaymentMethodModel();
         public static DocumentAccountingLineModel currentAccountingDocumentLine = new DocumentAccountingLineModel();
 
@@ -230,13 +227,11 @@ namespace MidaVo.Core.Model
         {
             try
             {
-                // Disposing SkyDBCommand and SkyDBDataReader throws if neither was ever assigned;
-                // the exception is logged and the method returns false with the connection still
-                // open.
+                // SkyDBCommand and SkyDBDataReader are disposed when they were ever assigned.
                 if (SharedModel.SkyDBConnection.State != System.Data.ConnectionState.Closed)
                 {
-                    SharedModel.SkyDBCommand.Dispose();
-                    SharedModel.SkyDBDataReader.Dispose();
+                    SharedModel.SkyDBCommand?.Dispose();
+                    SharedModel.SkyDBDataReader?.Dispose();
                     SharedModel.SkyDBConnection.Close();
                     // After Dispose the connection string is empty, which makes the next openConn
                     // create a new connection instead of reopening this one.
@@ -596,7 +591,7 @@ namespace MidaVo.Core.Model
         public static DateTime GetNextWorkDayDate()
         {
             DateTime FriDate = DateTime.Now;
-            if (FriDate.DayOfWeek == DayOfWeek.Friday)
+            if (FriDate.DayOfWeek == DayOfWeek.Friday || FriDate.DayOfWeek == DayOfWeek.Saturday)
             {
                 do
                 {

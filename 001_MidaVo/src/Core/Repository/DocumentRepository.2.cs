@@ -50,18 +50,17 @@ namespace MidaVo.Core.Repository
                         newDoc.InvoiceDate = DateTime.Now;
                     }
 
-                    // These eight fields share one try. If the first numeric field fails to parse,
-                    // the three free text fields are already set, and the remaining numeric
-                    // fields, Observation and VehiclePlateNumber keep their constructor values.
+                    // These eight fields share one try. A free numeric field that is empty or does not
+                    // parse keeps its constructor value, and the fields after it are still read.
                     try
                     {
                         newDoc.FreeField01 = SharedModel.SkyDBDataReader["FreeField01"].ToString();
                         newDoc.FreeField02 = SharedModel.SkyDBDataReader["FreeField02"].ToString();
                         newDoc.FreeField03 = SharedModel.SkyDBDataReader["FreeField03"].ToString();
 
-                        newDoc.FreeNumericField01 = decimal.Parse(SharedModel.SkyDBDataReader["FreeNumericField01"].ToString());
-                        newDoc.FreeNumericField02 = decimal.Parse(SharedModel.SkyDBDataReader["FreeNumericField02"].ToString());
-                        newDoc.FreeNumericField03 = decimal.Parse(SharedModel.SkyDBDataReader["FreeNumericField03"].ToString());
+                        newDoc.FreeNumericField01 = decimal.TryParse(SharedModel.SkyDBDataReader["FreeNumericField01"].ToString(), out decimal freeNumeric01) ? freeNumeric01 : newDoc.FreeNumericField01;
+                        newDoc.FreeNumericField02 = decimal.TryParse(SharedModel.SkyDBDataReader["FreeNumericField02"].ToString(), out decimal freeNumeric02) ? freeNumeric02 : newDoc.FreeNumericField02;
+                        newDoc.FreeNumericField03 = decimal.TryParse(SharedModel.SkyDBDataReader["FreeNumericField03"].ToString(), out decimal freeNumeric03) ? freeNumeric03 : newDoc.FreeNumericField03;
 
                         newDoc.Observation = SharedModel.SkyDBDataReader["Observation"].ToString();
                         newDoc.VehiclePlateNumber = SharedModel.SkyDBDataReader["VehiclePlateNumber"].ToString();

@@ -24,6 +24,10 @@ namespace Android.Content
         public virtual void UnregisterReceiver(BroadcastReceiver receiver) { ActivityThread.Unregister(receiver); }
 
         public virtual void SendBroadcast(Intent intent) { ActivityThread.Broadcast(intent); }
+
+        /// <summary>As in Xamarin, a disposed context has let go of its Java object.</summary>
+        internal bool Disposed { get; private set; }
+        protected override void Dispose(bool disposing) { Disposed = true; }
     }
 
     public class ContextWrapper : Context { }
@@ -46,7 +50,11 @@ namespace Android.Content
 
         public Intent() { }
         public Intent(string action) { Action = action; }
-        public Intent(Context packageContext, Type type) { Component = type; }
+        public Intent(Context packageContext, Type type)
+        {
+            if (packageContext != null && packageContext.Disposed) throw new ArgumentException("'jobject' must not be IntPtr.Zero.", "jobject");
+            Component = type;
+        }
 
         public string Action { get; set; }
         public Type Component { get; private set; }

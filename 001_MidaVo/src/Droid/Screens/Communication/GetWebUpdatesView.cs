@@ -433,7 +433,9 @@ namespace MidaVo.Droid.Screens.Communication
 
                             base.RunOnUiThread(new Action(() =>
                             {
-                                this.lblStatus.Text = Core.Helpers.GeneralHelpers.translate("O seu equipamento já se encontra actualizado com a última versão do MidaVo®!", "", "", "", "", false);
+                                // The app check above has run; an offered app update is named instead.
+                                this.lblStatus.Text = urlUpdate != string.Empty ? Core.Helpers.GeneralHelpers.translate("Atualização: " + GeneralHelpers.UpdateTypeEnum.App.ToString() + " v:" + Core.Model.SharedModel.appVersion, "", "", "", "", false)
+                                    : Core.Helpers.GeneralHelpers.translate("O seu equipamento já se encontra actualizado com a última versão do MidaVo®!", "", "", "", "", false);
                                 this.lblAppVersion.Text = string.Format(Core.Helpers.GeneralHelpers.translate("MidaVo® - Android edition Versão instalada:", "", "", "", "", false)
                                     + Core.Model.SharedModel.appVersion + System.Environment.NewLine + Core.Model.SharedModel.appUpdateVersion);
                                 this.downloadProgressDialog.Dismiss();
@@ -548,7 +550,7 @@ namespace MidaVo.Droid.Screens.Communication
             {
                 this.AvailableUpdatesList = new List<string>();
 
-                StreamReader streamReader = new StreamReader(Core.Model.SharedModel.appResourcesPath + "/BackupData/" + "UPDATE_LIST.txt", System.Text.Encoding.Default);
+                using StreamReader streamReader = new StreamReader(Core.Model.SharedModel.appResourcesPath + "/BackupData/" + "UPDATE_LIST.txt", System.Text.Encoding.Default);
                 string[] splittedLine = null;
                 while (streamReader.Peek() >= 0)
                 {
@@ -688,7 +690,7 @@ namespace MidaVo.Droid.Screens.Communication
         {
             try
             {
-                StreamReader streamReader = new StreamReader(Core.Model.SharedModel.appResourcesPath + "/BackupData/" + "APP_UPDATE_LIST.txt", System.Text.Encoding.Default);
+                using StreamReader streamReader = new StreamReader(Core.Model.SharedModel.appResourcesPath + "/BackupData/" + "APP_UPDATE_LIST.txt", System.Text.Encoding.Default);
                 string[] splittedLine = null;
                 string url_update = string.Empty;
                 while (streamReader.Peek() >= 0)
@@ -702,7 +704,7 @@ namespace MidaVo.Droid.Screens.Communication
                         }
                         else
                         {
-                            url_update = "http://updates.example/midavo/webupdates/Android/SKY/";
+                            url_update = "https://updates.example/midavo/webupdates/Android/SKY/";
                         }
 
 

@@ -376,12 +376,13 @@ namespace MidaVo.Droid.Screens.Communication
 
 
             // The stored length counts the three parameter bytes that follow it plus the data. For
-            // "ABC" this is 6.
+            // "ABC" this is 6. It is sent as a low byte here and a high byte first in qrsavedata.
             int intLenght = data.Length + 3;
 
             qrcode = new byte[] { _GS, nH, _k };
             blist.AddRange(qrcode);
-            byte[] arr = new byte[] { (byte)intLenght };
+            byte[] arr = new byte[] { (byte)(intLenght % 256) };
+            qrsavedata[0] = (byte)(intLenght / 256);
 
             blist.AddRange(arr);
 
@@ -579,7 +580,7 @@ namespace MidaVo.Droid.Screens.Communication
                     mBluetoothAdapter.Dispose();
                     Java.Lang.Thread.Sleep(500);
                 }
-                catch(Java.Lang.Exception ex)
+                catch(System.Exception ex)
                 {
                     ErrorHandler.HandleErrorMessage(this, AndroidHelpers.PrintErrorEnum.PrintError.ToString(), "");
 

@@ -64,7 +64,7 @@ namespace MidaVo.Droid.Screens.DynPages
 			}
 			catch (Exception)
 			{
-				LBL_BOX.TextSize = size_prev;
+				LBL_BOX.SetTextSize(Android.Util.ComplexUnitType.Px, size_prev);
 			}
 			if (OBJ_FORECOLOR != "")
 			{

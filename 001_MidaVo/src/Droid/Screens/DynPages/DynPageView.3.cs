@@ -186,7 +186,7 @@ namespace MidaVo.Droid.Screens.DynPages
                                     break;
                                 }
                             default:
-                                return "";
+                                break;
                         }
                     }
                     else
@@ -397,7 +397,7 @@ namespace MidaVo.Droid.Screens.DynPages
                                                 {
                                                     values[0] = sql_reader[Convert.ToInt32(fieldIndex)].ToString().Trim().Replace("/n", Environment.NewLine);
                                                 }
-                                                catch (Exception)
+                                                catch (InvalidOperationException)
                                                 {
                                                     sql_reader.Read();
                                                     isFirstRow = false;
@@ -502,7 +502,7 @@ namespace MidaVo.Droid.Screens.DynPages
                             {
                                 if (!OBJ_MULTILINE)
                                 {
-                                    if (sql_reader.Read())
+                                    if (!sql_reader.IsClosed)
                                     {
                                         try
                                         {
@@ -547,10 +547,10 @@ namespace MidaVo.Droid.Screens.DynPages
                             double multiplier = 1d;
                             try
                             {
-                                double.TryParse(OBJ_DATA_MULTIPLO.Trim(), out multiplier);
+                                multiplier = double.Parse(OBJ_DATA_MULTIPLO.Trim());
                                 for (int k = 0; k <= rowCount; k++)
                                 {
-                                    values[k] = (Convert.ToInt32(values[k]) * multiplier).ToString();
+                                    values[k] = (Convert.ToDouble(values[k]) * multiplier).ToString();
                                 }
                             }
                             catch (Exception)

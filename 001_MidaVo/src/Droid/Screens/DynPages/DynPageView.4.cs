@@ -733,13 +733,12 @@ namespace MidaVo.Droid.Screens.DynPages
                                 double valor_multiplo = 1;
                                 try
                                 {
-                                    // TryParse sets valor_multiplo to 0 when it fails, and the
-                                    // values are then multiplied by 0. Each value is read as an
-                                    // Int32, so "2.5" throws, and the loop stops there.
-                                    Double.TryParse(OBJ_DATA_MULTIPLO.Trim(), out valor_multiplo);
+                                    // A multiplier that does not parse leaves the values as they
+                                    // are. Each value is read as a number, so "2.5" is scaled too.
+                                    valor_multiplo = Double.Parse(OBJ_DATA_MULTIPLO.Trim());
                                     for (int i = 0; i <= rowcounter; i++)
                                     {
-                                        RETURN_VALUE[i] = (Convert.ToInt32(RETURN_VALUE[i]) * valor_multiplo).ToString();
+                                        RETURN_VALUE[i] = (Convert.ToDouble(RETURN_VALUE[i]) * valor_multiplo).ToString();
                                     }
                                 }
                                 catch (Exception)
@@ -760,10 +759,7 @@ namespace MidaVo.Droid.Screens.DynPages
                                         {
                                             if (GeneralHelpers.IsDate(RETURN_VALUE[i]))
                                             {
-                                                // The date is turned into a string before
-                                                // formatting, so a format meant for dates gets a
-                                                // plain string here.
-                                                RETURN_VALUE[i] = string.Format(format, Convert.ToDateTime(RETURN_VALUE[i]).ToString());
+                                                RETURN_VALUE[i] = string.Format(format, Convert.ToDateTime(RETURN_VALUE[i]));
                                             }
                                             else if (GeneralHelpers.IsNumeric(RETURN_VALUE[i]))
                                             {

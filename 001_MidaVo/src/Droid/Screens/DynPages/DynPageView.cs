@@ -182,8 +182,8 @@ namespace MidaVo.Droid.Screens.DynPages
                 switch (formato.ToUpper().Split('_')[0])
                 {
                     case "EMAIL":
-                        this.TXT_BOX.InputType = Android.Text.InputTypes.TextVariationEmailAddress;
-                        this.TXT_BOX.SetRawInputType(Android.Text.InputTypes.TextVariationEmailAddress);
+                        this.TXT_BOX.InputType = Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationEmailAddress;
+                        this.TXT_BOX.SetRawInputType(Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationEmailAddress);
                         break;
                     case "NCHAR":
                         this.TXT_BOX.InputType = Android.Text.InputTypes.ClassText;
@@ -199,8 +199,8 @@ namespace MidaVo.Droid.Screens.DynPages
                         this.TXT_BOX.SetRawInputType(Android.Text.InputTypes.ClassNumber | Android.Text.InputTypes.NumberFlagDecimal);
                         break;
                     case "DATE":
-                        this.TXT_BOX.InputType = (Android.Text.InputTypes.DatetimeVariationDate);
-                        this.TXT_BOX.SetRawInputType(Android.Text.InputTypes.DatetimeVariationDate);
+                        this.TXT_BOX.InputType = (Android.Text.InputTypes.ClassDatetime | Android.Text.InputTypes.DatetimeVariationDate);
+                        this.TXT_BOX.SetRawInputType(Android.Text.InputTypes.ClassDatetime | Android.Text.InputTypes.DatetimeVariationDate);
                         break;
                     case "DATETIME":
                         this.TXT_BOX.InputType = (Android.Text.InputTypes.ClassDatetime);
@@ -254,7 +254,7 @@ namespace MidaVo.Droid.Screens.DynPages
                 }
                 catch (System.Exception)
                 {
-                    this.TXT_BOX.TextSize = curFontSize;
+                    this.TXT_BOX.SetTextSize(Android.Util.ComplexUnitType.Px, curFontSize);
                 }
 
 
@@ -263,6 +263,7 @@ namespace MidaVo.Droid.Screens.DynPages
                 if (multiline)
                 {
                     this.TXT_BOX.SetHorizontallyScrolling(false);
+                    this.TXT_BOX.InputType |= Android.Text.InputTypes.TextFlagMultiLine;
                     switch (MidaVo.Core.Model.SharedModel.skinEnum)
                     {
                         case SharedModel.SkinEnum.lightflatblue:
@@ -567,7 +568,8 @@ namespace MidaVo.Droid.Screens.DynPages
                     DidClickEnter = false;
                     return;
                 }
-                if (sender.GetType().Name == "EditText")
+                // Only the key's press runs the actions below; its release does nothing more.
+                if (sender.GetType().Name == "EditText" && e.Event.Action == KeyEventActions.Down)
                 {
                     EditText ctrl = (EditText)sender;
                     
@@ -724,7 +726,7 @@ namespace MidaVo.Droid.Screens.DynPages
             }
             catch (System.Exception)
             {
-                this.CHK_BOX.TextSize = curFontSize;
+                this.CHK_BOX.SetTextSize(Android.Util.ComplexUnitType.Px, curFontSize);
             }
 
 

@@ -312,7 +312,7 @@ namespace MidaVo.Droid.Screens.Main
                 {
                     // The confirmation blocks until the user answers, so the delete runs only
                     // after a yes.
-                    if (ErrorHandler.HandleQuestionMessageSync(this, GeneralHelpers.translate("Deseja eliminar a tarefa: " + adapterGeneric.GetItemAtPosition(e.Position).TextTop + "?")))
+                    if (ErrorHandler.HandleQuestionMessageSync(this, GeneralHelpers.translate("Deseja eliminar a tarefa: ") + adapterGeneric.GetItemAtPosition(e.Position).TextTop + "?"))
                     {
                             // After a delete the dialog list and the highlighted days are not
                             // refreshed.

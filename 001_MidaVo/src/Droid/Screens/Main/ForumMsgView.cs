@@ -268,6 +268,12 @@ namespace MidaVo.Droid.Screens.Main
             // returns to the previous page without saving edits.
             if (IsNew)
             {
+                // A new message needs a recipient; without one nothing is saved and the screen stays.
+                if (ForumMessage.ToUserID.Count == 0)
+                {
+                    ErrorHandler.HandleErrorMessage(this, GeneralHelpers.translate("Não foi possível guardar a Mensagem!"), "");
+                    return;
+                }
                 foreach (string UserID in ForumMessage.ToUserID)
                 {
                     // A failed save stops the loop and stays on this screen, but copies already

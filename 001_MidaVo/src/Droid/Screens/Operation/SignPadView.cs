@@ -245,9 +245,12 @@ namespace MidaVo.Droid.Screens.Operation
 						i++;
 					}
 
-					// The result of SaveSignaturePoints is not checked. The image is still written
-					// even if the database update did not happen.
-					SaveSignaturePoints(pointsString, txtSignatureName.Text, txtSignatureObs.Text);
+					// When the database update fails, nothing more is saved and the screen stays.
+					if (!SaveSignaturePoints(pointsString, txtSignatureName.Text, txtSignatureObs.Text))
+					{
+						ErrorHandler.HandleErrorMessage(this, GeneralHelpers.translate("Não foi possível guardar assinatura!", "", "", "", "", false));
+						return false;
+					}
 					#endregion
 
 					#region Save to file as jpg|.PNG
@@ -460,8 +463,6 @@ namespace MidaVo.Droid.Screens.Operation
 		{
 			txtTitle.Text = string.Empty;
 
-			DisposeObjects();
-
 			if (BackPageType == typeof(MainView))
 			{
 				SharedModel.MainViewListID = BackPageID;
@@ -526,7 +527,6 @@ namespace MidaVo.Droid.Screens.Operation
 
 									if (!emailSent)
 									{
-										DisposeObjects();
 										//Current Screen
 										SharedModel.CurrentView = string.Empty;
 
@@ -547,7 +547,6 @@ namespace MidaVo.Droid.Screens.Operation
 								{
 									ErrorHandler.HandleErrorMessage(this, GeneralHelpers.translate("O Tipo de Documento não permite enviar Email!", "", "", "", "", false));
 
-									DisposeObjects();
 									//Current Screen
 									SharedModel.CurrentView = string.Empty;
 
@@ -566,7 +565,6 @@ namespace MidaVo.Droid.Screens.Operation
 							}
 							else
 							{
-								DisposeObjects();
 								//Current Screen
 								SharedModel.CurrentView = string.Empty;
 
@@ -595,8 +593,15 @@ namespace MidaVo.Droid.Screens.Operation
 		}
 
 		/// <summary>
-		/// Called just before navigating away. Nothing on this screen may be used after it.
+		/// Called when the screen is destroyed, after it has navigated away. Nothing on this screen
+		/// may be used after it.
 		/// </summary>
+		protected override void OnDestroy()
+		{
+			base.OnDestroy();
+			DisposeObjects();
+		}
+
 		private void DisposeObjects()
 		{
 			#region Dispose locker

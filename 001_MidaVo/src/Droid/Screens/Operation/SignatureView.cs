@@ -403,7 +403,14 @@ namespace MidaVo.Droid.Screens.Operation
 			SharedModel.currentDocumentLine = new DocumentLineModel ();
 			SharedModel.currentArticle = new ArticleModel ();
 			SharedModel.currentDocumentType = new DocumentTypeModel ();
-			
+		}
+		
+		/// <summary>
+		/// The screen is let go only once it is destroyed, after it has started the next one.
+		/// </summary>
+		protected override void OnDestroy ()
+		{
+			base.OnDestroy ();
 			this.Dispose (true);
 			GC.SuppressFinalize(this);
 		}
