@@ -73,7 +73,7 @@ namespace MidaVo.Tests
             Assert.Equal(2, orders.ChildCount);
             var row = (ViewGroup)orders.GetChildAt(1);
             Assert.Equal(new[] { "E-002", "40" }, Enumerable.Range(0, row.ChildCount).Select(i => ((TextView)row.GetChildAt(i)).Text));
-            Assert.Equal(GravityFlags.Right, ((TextView)row.GetChildAt(1)).Gravity);
+            Assert.Equal(GravityFlags.Right | GravityFlags.Top, ((TextView)row.GetChildAt(1)).Gravity);
 
             Assert.Equal("Cliente", View<TextView>("TextView[0]").Text);
             Assert.Equal(ViewStates.Gone, ((View)View<ListView>("lstOrders").Parent).Visibility);

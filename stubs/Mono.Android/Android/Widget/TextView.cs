@@ -31,7 +31,13 @@ namespace Android.Widget
         public Color TextColor { get; private set; } = Color.Black;
         public Typeface Typeface { get; set; } = Typeface.Default;
         public TypefaceStyle TypefaceStyle { get; private set; }
-        public GravityFlags Gravity { get; set; }
+        GravityFlags gravity = GravityFlags.Start | GravityFlags.Top;
+        /// <summary>As on Android, a gravity with no horizontal part is given Start, one with no vertical part Top.</summary>
+        public GravityFlags Gravity
+        {
+            get => gravity;
+            set => gravity = value | ((value & (GravityFlags.Start | GravityFlags.End)) == 0 ? GravityFlags.Start : 0) | ((value & GravityFlags.FillVertical) == 0 ? GravityFlags.Top : 0);
+        }
         public int MaxLines { get; private set; } = int.MaxValue;
         public int Lines { get; private set; }
         public bool SingleLine { get; private set; }
@@ -66,7 +72,8 @@ namespace Android.Widget
             Text = value;
         }
 
-        internal override string Describe() => "\"" + Text.Replace("\r", "").Replace("\n", "\\n") + "\"";
+        internal override string Describe() => "\"" + Text.Replace("\r", "").Replace("\n", "\\n") + "\""
+            + (gravity != (GravityFlags.Start | GravityFlags.Top) ? " [" + (gravity & (GravityFlags.Start | GravityFlags.End)) + " " + (gravity & GravityFlags.FillVertical) + "]" : "");
 
         public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
     }

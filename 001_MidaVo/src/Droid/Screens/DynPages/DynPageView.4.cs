@@ -838,7 +838,7 @@ namespace MidaVo.Droid.Screens.DynPages
             for (int i = 0; i <= OBJ_COLUMNS.Length - 1; i++)
             {
                 // Columns whose width is -1 are skipped when the mapping is built. Their cache
-                // entry stays null, but the read loop below still indexes every column.
+                // entry stays null, and the read loop below gives them an empty value in each row.
                 if (OBJ_COLUMNS[i].COL_WIDTH != -1)
                 {
                     COLUMN_VALUE[i] = OBJ_COLUMNS[i].COL_VALUE.Trim();
@@ -883,9 +883,9 @@ namespace MidaVo.Droid.Screens.DynPages
             //-------------------------------------------GET DATA
             try
             {
-                // If the first column has no mapping, because its width is -1 or it failed to
-                // parse, no rows are read at all, but the reader is still closed.
-                if (COLUMN_VALUECACHE[0] != null)
+                // If no column has a mapping, because each one's width is -1 or failed to parse,
+                // no rows are read at all, but the reader is still closed.
+                if (Array.Exists(COLUMN_VALUECACHE, column => column != null))
                 {
                     int rowcounter = 0;
 
@@ -907,8 +907,8 @@ namespace MidaVo.Droid.Screens.DynPages
                                 OBJ_COLUMNS[i].COL_VALUE_READ = columnValues;
 
                                 // A number in COLUMN_VALUECACHE (from "#FIELD_n") is the column's
-                                // index, any other text its name.
-                                object cell = GeneralHelpers.IsNumeric(COLUMN_VALUECACHE[i]) ? sql_reader[Convert.ToInt32(COLUMN_VALUECACHE[i])] : sql_reader[COLUMN_VALUECACHE[i]];
+                                // index, any other text its name; a column with no mapping is empty.
+                                object cell = COLUMN_VALUECACHE[i] == null ? DBNull.Value : GeneralHelpers.IsNumeric(COLUMN_VALUECACHE[i]) ? sql_reader[Convert.ToInt32(COLUMN_VALUECACHE[i])] : sql_reader[COLUMN_VALUECACHE[i]];
                                 if (cell != DBNull.Value)
                                 {
                                     OBJ_COLUMNS[i].COL_VALUE_READ[rowcounter] = cell.ToString().Trim();

@@ -99,6 +99,7 @@ namespace MidaVo.Droid.Screens.DynPages
                 // part is matched as written, but the horizontal part is upper-cased first.
                 if (!string.IsNullOrEmpty(OBJ_TEXTALIGN))
                 {
+                    GravityFlags vertical_align;
                     string[] textAlign = OBJ_TEXTALIGN.Split('|');
                     if (textAlign.Length > 1)
                     {
@@ -106,24 +107,24 @@ namespace MidaVo.Droid.Screens.DynPages
                         {
                             case "TOP":
                             case "T":
-                                this.TXT_BOX.Gravity = GravityFlags.Top;
+                                vertical_align = GravityFlags.Top;
                                 break;
                             case "CENTER":
                             case "CENTRO":
                             case "CENTRADO":
                             case "C":
-                                this.TXT_BOX.Gravity = GravityFlags.CenterVertical;
+                                vertical_align = GravityFlags.CenterVertical;
                                 break;
                             case "BOTTOM":
                             case "B":
-                                this.TXT_BOX.Gravity = GravityFlags.Bottom;
+                                vertical_align = GravityFlags.Bottom;
                                 break;
                             default:
-                                this.TXT_BOX.Gravity = GravityFlags.Top;
+                                vertical_align = GravityFlags.Top;
                                 break;
                         }
                     }
-                    else this.TXT_BOX.Gravity = GravityFlags.Top;
+                    else vertical_align = GravityFlags.Top;
 
 
                     switch (OBJ_TEXTALIGN.ToUpper().Split('|')[0])
@@ -132,22 +133,22 @@ namespace MidaVo.Droid.Screens.DynPages
                         case "ESQ":
                         case "E":
                         case "L":
-                            this.TXT_BOX.Gravity |= GravityFlags.Left;
+                            this.TXT_BOX.Gravity = GravityFlags.Left | vertical_align;
                             break;
                         case "CENTER":
                         case "CENTRO":
                         case "CENTRADO":
                         case "C":
-                            this.TXT_BOX.Gravity |= GravityFlags.CenterHorizontal;
+                            this.TXT_BOX.Gravity = GravityFlags.CenterHorizontal | vertical_align;
                             break;
                         case "DIR":
                         case "RIGHT":
                         case "D":
                         case "R":
-                            this.TXT_BOX.Gravity |= GravityFlags.Right;
+                            this.TXT_BOX.Gravity = GravityFlags.Right | vertical_align;
                             break;
                         default:
-                            this.TXT_BOX.Gravity |= GravityFlags.Left;
+                            this.TXT_BOX.Gravity = GravityFlags.Left | vertical_align;
                             break;
                     }
 
@@ -766,6 +767,7 @@ namespace MidaVo.Droid.Screens.DynPages
             // horizontal part is added to it.
             if (!string.IsNullOrEmpty(OBJ_TEXTALIGN))
             {
+                GravityFlags vertical_align;
                 string[] textAlign = OBJ_TEXTALIGN.Split('|');
                 if (textAlign.Length > 1)
                 {
@@ -773,24 +775,24 @@ namespace MidaVo.Droid.Screens.DynPages
                     {
                         case "TOP":
                         case "T":
-                            this.CHK_BOX.Gravity = GravityFlags.Top;
+                            vertical_align = GravityFlags.Top;
                             break;
                         case "CENTER":
                         case "CENTRO":
                         case "CENTRADO":
                         case "C":
-                            this.CHK_BOX.Gravity = GravityFlags.CenterVertical;
+                            vertical_align = GravityFlags.CenterVertical;
                             break;
                         case "BOTTOM":
                         case "B":
-                            this.CHK_BOX.Gravity = GravityFlags.Bottom;
+                            vertical_align = GravityFlags.Bottom;
                             break;
                         default:
-                            this.CHK_BOX.Gravity = GravityFlags.CenterVertical;
+                            vertical_align = GravityFlags.CenterVertical;
                             break;
                     }
                 }
-                else this.CHK_BOX.Gravity = GravityFlags.CenterVertical;
+                else vertical_align = GravityFlags.CenterVertical;
 
                 switch (OBJ_TEXTALIGN.ToUpper().Split('|')[0])
                 {
@@ -798,22 +800,22 @@ namespace MidaVo.Droid.Screens.DynPages
                     case "ESQ":
                     case "E":
                     case "L":
-                        this.CHK_BOX.Gravity |= GravityFlags.Left;
+                        this.CHK_BOX.Gravity = GravityFlags.Left | vertical_align;
                         break;
                     case "CENTER":
                     case "CENTRO":
                     case "CENTRADO":
                     case "C":
-                        this.CHK_BOX.Gravity |= GravityFlags.CenterHorizontal;
+                        this.CHK_BOX.Gravity = GravityFlags.CenterHorizontal | vertical_align;
                         break;
                     case "DIR":
                     case "RIGHT":
                     case "D":
                     case "R":
-                        this.CHK_BOX.Gravity |= GravityFlags.Right;
+                        this.CHK_BOX.Gravity = GravityFlags.Right | vertical_align;
                         break;
                     default:
-                        this.CHK_BOX.Gravity |= GravityFlags.Left;
+                        this.CHK_BOX.Gravity = GravityFlags.Left | vertical_align;
                         break;
                 }
             }
