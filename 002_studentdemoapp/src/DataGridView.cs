@@ -21,7 +21,7 @@ namespace student_demo_app
         private List<TextView> textViews_colum = new List<TextView>();
 
         private Boolean is_show_views = false;
-        private Boolean ferst_touch_scroll = true;
+        private Boolean first_touch_scroll = true;
         private Int32 index_colum_resize = -1;
         private Boolean touch_colum_resize = false;
         private Boolean sorted_data = true;
@@ -39,7 +39,7 @@ namespace student_demo_app
         //              Properties:      //
         //***************************************//
         public Boolean DGV_Sorting_Data { get { return sorting_data; } set { sorting_data = value; } }
-        public Boolean DGV_ShowCustomDateTime { get { return show_shortdatetime; } set { show_shortdatetime = value; } }
+        public Boolean DGV_ShowCustomDateTime { get { return show_customdatetime; } set { show_customdatetime = value; } }
         public Boolean DGV_ShowColumBool_AS_String { get { return show_colum_bool_as_string; } set { show_colum_bool_as_string = value; } }
         public String DGV_FormatDateTime { get { return formatdatetime; } set { formatdatetime = value; } }
         public Int32 DGV_RowPadding_Top { get { return RowPadding_Top; } set { RowPadding_Top = value; } }
@@ -70,7 +70,7 @@ namespace student_demo_app
             }
         }
         public Int32 DGV_Width_Cell_Resize { get { return width_cell_resize; } set { width_cell_resize = value; } }
-        public Int32 DGV_MSecond_Long_Click { get { return msocnd_long_click; } set { msocnd_long_click = value; } }
+        public Int32 DGV_MSecond_Long_Click { get { return msecond_long_click; } set { msecond_long_click = value; } }
         public Color DGV_BackColor_Resize { get { return backcolor_resize; } set { backcolor_resize = value; } }
         public Color DGV_BackColor_Resize_OnClick { get { return backcolor_resize_onclick; } set { backcolor_resize_onclick = value; } }
         public Color DGV_Colum_TextColor { get { return textcolor_colums; } set { textcolor_colums = value; } }
@@ -149,8 +149,8 @@ namespace student_demo_app
             count_colum = Table.Columns.Count;
             count_row = Table.Rows.Count;
             this.Orientation = Android.Widget.Orientation.Vertical;
-            // -1 is MatchParent, so the grid fills its parent on both axes.
-            this.LayoutParameters = new LayoutParams(-1, -1);
+            // The grid fills its parent on both axes.
+            this.LayoutParameters = new LayoutParams(LayoutParams.MatchParent, LayoutParams.MatchParent);
         }
         //***************************************//
         //              event & delegates:       //
@@ -195,7 +195,7 @@ namespace student_demo_app
                 add_rows(Table_base);
                 scrollview_rows = new ScrollView(Contex)
                 {
-                    LayoutParameters = new LayoutParams(-1, -2)
+                    LayoutParameters = new LayoutParams(LayoutParams.MatchParent, LayoutParams.WrapContent)
                 };
                 // Dragging over the vertical scroller moves both horizontal scrollers as well, so
                 // the header stays lined up with the rows.
@@ -211,12 +211,12 @@ namespace student_demo_app
                             liner_x = linearLayout_colum.GetX();
                             break;
                         case MotionEventActions.Move:
-                              curx = e.Event.GetX();
+                            curx = e.Event.GetX();
                             cury = e.Event.GetY();
                             // On the first move of a drag the start point is reset to this move
                             // and any row highlight and pending long click are cancelled. This
                             // stops a jump by the distance from the Down point.
-                            if (!ferst_touch_scroll)
+                            if (!first_touch_scroll)
                             {
                                 horizontalscrollview_rows.ScrollX += (Int32)(mx - curx);
                                 horizontalscrollview_rows.ScrollY += (Int32)(my - cury);
@@ -231,7 +231,7 @@ namespace student_demo_app
                                 my = e.Event.GetY();
                                 event_ScrollChange();
                             }
-                            ferst_touch_scroll = false;
+                            first_touch_scroll = false;
                             // The anchor moves to the current point, so each move scrolls only by
                             // the distance since the previous move.
                             mx = curx;
@@ -240,7 +240,7 @@ namespace student_demo_app
                         case MotionEventActions.Up:
                             // Lifting the finger makes the next drag begin with the reset branch
                             // again.
-                            ferst_touch_scroll = true;
+                            first_touch_scroll = true;
                             break;
                     }
                 };
@@ -251,7 +251,7 @@ namespace student_demo_app
                 {
                     HorizontalScrollBarEnabled = false,
                     enableScroll = true,
-                    LayoutParameters = new LayoutParams(-1, -1)
+                    LayoutParameters = new LayoutParams(LayoutParams.MatchParent, LayoutParams.MatchParent)
                 };
                 // The header scroller reports both a drag offset and a scroll distance. While a
                 // resize handle is held the offset sets the column width; otherwise the distance
@@ -314,7 +314,7 @@ namespace student_demo_app
                 //***************************************//
                 horizontalscrollview_rows = new HorizontalScrollView(Contex)
                 {
-                    LayoutParameters = new LayoutParams(-2, -1)
+                    LayoutParameters = new LayoutParams(LayoutParams.WrapContent, LayoutParams.MatchParent)
                 };
                 // Same synced scrolling as on the vertical scroller, for drags that land on the
                 // horizontal row scroller.
@@ -330,7 +330,7 @@ namespace student_demo_app
                         case MotionEventActions.Move:
                             curx = e.Event.GetX();
                             cury = e.Event.GetY();
-                            if (!ferst_touch_scroll)
+                            if (!first_touch_scroll)
                             {
                                 horizontalscrollview_rows.ScrollX += (Int32)(mx - curx);
                                 horizontalscrollview_rows.ScrollY += (Int32)(my - cury);
@@ -345,20 +345,20 @@ namespace student_demo_app
                                 my = e.Event.GetY();
                                 event_ScrollChange();
                             }
-                            ferst_touch_scroll = false;
+                            first_touch_scroll = false;
                             mx = curx;
                             my = cury;
                             break;
                         case MotionEventActions.Up:
-                            ferst_touch_scroll = true;
+                            first_touch_scroll = true;
                             break;
                     }
                 };
 
                 // The interval is read once, here, so DGV_MSecond_Long_Click must be set before
                 // DGV_Show to take effect.
-                timer_long_click = new System.Timers.Timer((Double)DGV_MSecond_Long_Click);
-                timer_long_click.Elapsed += Timer_long_click_Elapsed; ;
+                timer_long_click = new Timer(DGV_MSecond_Long_Click);
+                timer_long_click.Elapsed += Timer_long_click_Elapsed;
                 // The internal handler, which restores the pressed row's background, is subscribed
                 // along with any handlers the caller added.
                 DGV_OnLongClick_Item += Dgv_OnLongClick_Item;
@@ -444,13 +444,13 @@ namespace student_demo_app
             linearLayout_colum_head = new LinearLayout(Contex)
             {
                 Orientation = Android.Widget.Orientation.Horizontal,
-                LayoutParameters = new LayoutParams(-1, -2)
+                LayoutParameters = new LayoutParams(LayoutParams.MatchParent, LayoutParams.WrapContent)
             };
 
             linearLayout_colum = new LinearLayout(Contex)
             {
                 Orientation = Android.Widget.Orientation.Horizontal,
-                LayoutParameters = new LayoutParams(DGV_Width_Cell * count_colum + DGV_Width_Cell_Resize * count_colum, -2)
+                LayoutParameters = new LayoutParams(DGV_Width_Cell * count_colum + DGV_Width_Cell_Resize * count_colum, LayoutParams.WrapContent)
             };
 
 
@@ -463,7 +463,7 @@ namespace student_demo_app
                     Hint = i.ToString().Trim(),
                     Typeface = DGV_colum_Typeface,
                     TextAlignment = DGV_colum_TextAlignment,
-                    LayoutParameters = new LayoutParams(DGV_Width_Cell, -1)
+                    LayoutParameters = new LayoutParams(DGV_Width_Cell, LayoutParams.MatchParent)
                 });
                 textViews_colum[i].SetTextColor(DGV_Colum_TextColor);
                 textViews_colum[i].SetPadding(0, 5, 0, 5);
@@ -488,7 +488,7 @@ namespace student_demo_app
                 {
                     Text = " ",
                     Hint = i.ToString().Trim(),
-                    LayoutParameters = new LayoutParams(DGV_Width_Cell_Resize, -1)
+                    LayoutParameters = new LayoutParams(DGV_Width_Cell_Resize, LayoutParams.MatchParent)
                 });
                 textViews_colum_resize[i].SetBackgroundColor(DGV_BackColor_Resize);
 
@@ -506,7 +506,6 @@ namespace student_demo_app
                             // drag offsets are added to.
                             liner_x = parm_tve.Width;
                             index_colum_resize = Convert.ToInt32(textview.Hint);
-                            parm_tve = textViews_colum[Convert.ToInt32(textview.Hint)].LayoutParameters;
                             textViews_colum_resize[Convert.ToInt32(textview.Hint)].SetBackgroundColor(DGV_BackColor_Resize_OnClick);
                             // This sends header drags to resize this column until endontouch
                             // clears it.
@@ -542,17 +541,16 @@ namespace student_demo_app
             linearLayout_rows = new LinearLayout(Contex)
             {
                 Orientation = Android.Widget.Orientation.Vertical,
-                LayoutParameters = new LayoutParams(DGV_Width_Cell * count_colum + DGV_Width_Cell_Resize * count_colum, -2)
+                LayoutParameters = new LayoutParams(DGV_Width_Cell * count_colum + DGV_Width_Cell_Resize * count_colum, LayoutParams.WrapContent)
             };
             linearLayout_rows.SetBackgroundColor(DGV_Row_BackGroundColor);
             imageview_row = new ImageView[count_row, count_colum];
-            Int32 count_row_find = table.Rows.Count;
-            for (Int32 j = 0; j < count_row_find; j++)
+            for (Int32 j = 0; j < table.Rows.Count; j++)
             {
                 linearLayout_row.Add(new LinearLayout(base.Context)
                 {
                     Orientation = Android.Widget.Orientation.Horizontal,
-                    LayoutParameters = new LayoutParams(-1, -2)
+                    LayoutParameters = new LayoutParams(LayoutParams.MatchParent, LayoutParams.WrapContent)
                 });
                 // The row's position is stored in Tag so Dgv_Touch can find its background and
                 // record index_item_click.
@@ -618,7 +616,7 @@ namespace student_demo_app
                             Typeface = DGV_Row_Typeface,
                             TextSize = DGV_Row_TextSize,
                             Hint = j.ToString(),
-                            LayoutParameters = new LayoutParams(parm.Width, -2)
+                            LayoutParameters = new LayoutParams(parm.Width, LayoutParams.WrapContent)
                         };
 
                     }
@@ -644,7 +642,7 @@ namespace student_demo_app
                             Typeface = DGV_Row_Typeface,
                             TextSize = DGV_Row_TextSize,
                             Hint = j.ToString(),
-                            LayoutParameters = new LayoutParams(parm.Width, -2)
+                            LayoutParameters = new LayoutParams(parm.Width, LayoutParams.WrapContent)
                         };
                     }
                     // Only typeof(byte[]) is tested; Byte[] and byte[] are the same type in C#, so
@@ -666,7 +664,7 @@ namespace student_demo_app
                     textViews_row_resize[j, k] = new TextView(Contex)
                     {
                         Text = "",
-                        LayoutParameters = new LayoutParams(DGV_Width_Cell_Resize, -1)
+                        LayoutParameters = new LayoutParams(DGV_Width_Cell_Resize, LayoutParams.MatchParent)
                     };
                     textViews_row_resize[j, k].SetBackgroundColor(DGV_BackColor_Resize);
                     linearLayout_row[j].AddView(textViews_row_resize[j, k]);
@@ -824,13 +822,12 @@ namespace student_demo_app
             horizontalscrollview_rows.RemoveViewAt(0);
             linearLayout_rows.RemoveAllViews();
             linearLayout_row.Clear();
-            Int32 count_row_find = table.Rows.Count;
-            for (Int32 j = 0; j < count_row_find; j++)
+            for (Int32 j = 0; j < table.Rows.Count; j++)
             {
                 linearLayout_row.Add(new LinearLayout(base.Context)
                 {
                     Orientation = Android.Widget.Orientation.Horizontal,
-                    LayoutParameters = new LayoutParams(-1, -2)
+                    LayoutParameters = new LayoutParams(LayoutParams.MatchParent, LayoutParams.WrapContent)
                 });
                 linearLayout_row[j].Tag = j;
                 linearLayout_row[j].Touch += Dgv_Touch;
@@ -889,7 +886,7 @@ namespace student_demo_app
                             Typeface = DGV_Row_Typeface,
                             TextSize = DGV_Row_TextSize,
                             Hint = j.ToString(),
-                            LayoutParameters = new LayoutParams(parm.Width, -2)
+                            LayoutParameters = new LayoutParams(parm.Width, LayoutParams.WrapContent)
                         };
 
                     }
@@ -913,7 +910,7 @@ namespace student_demo_app
                             Typeface = DGV_Row_Typeface,
                             TextSize = DGV_Row_TextSize,
                             Hint = j.ToString(),
-                            LayoutParameters = new LayoutParams(parm.Width, -2)
+                            LayoutParameters = new LayoutParams(parm.Width, LayoutParams.WrapContent)
                         };
                     }
                     if ((table.Columns[k].DataType == typeof(byte[])))
@@ -931,7 +928,7 @@ namespace student_demo_app
                     textViews_row_resize[j, k] = new TextView(Contex)
                     {
                         Text = "",
-                        LayoutParameters = new LayoutParams(DGV_Width_Cell_Resize, -1)
+                        LayoutParameters = new LayoutParams(DGV_Width_Cell_Resize, LayoutParams.MatchParent)
                     };
                     textViews_row_resize[j, k].SetBackgroundColor(DGV_BackColor_Resize);
                     linearLayout_row[j].AddView(textViews_row_resize[j, k]);
@@ -999,7 +996,7 @@ namespace student_demo_app
         private Int32 width_cell = 200;
         private Int32 size_height_img = 200;
         private Int32 width_cell_resize = 5;
-        private Int32 msocnd_long_click = 100;
+        private Int32 msecond_long_click = 100;
 
         private Color backcolor_resize = Color.Blue;
         private Color textcolor_colums = Color.Black;
@@ -1033,7 +1030,7 @@ namespace student_demo_app
         private TextAlignment colum_TextAlignment = TextAlignment.Center;
 
         private Boolean sorting_data = true;
-        private Boolean show_shortdatetime = true;
+        private Boolean show_customdatetime = true;
         private Boolean show_colum_bool_as_string = false;
         private string formatdatetime = "dd/MM/yyyy";
         #endregion
