@@ -338,11 +338,11 @@ namespace MidaVo.Droid.Screens.DynPages
 
 			// Only the page currently shown is searched; a drop-down is matched to its definition
 			// by the name stored in its Tag, and entries with OBJ_ID "-1" are skipped.
-			foreach (SkyFormFORMSOBJECTSFORM_OBJECT_COMBOBOX itemoff1 in frm.FORMS[pag_actual].OBJECTS.FORM_OBJECT_COMBOBOX)
+			foreach (SkyFormFORMSOBJECTSFORM_OBJECT_COMBOBOX comboBox in frm.FORMS[pag_actual].OBJECTS.FORM_OBJECT_COMBOBOX)
 			{
-				if (itemoff1.OBJ_ID != "-1" && itemoff1.OBJ_NAME == _cb.Tag.ToString())
+				if (comboBox.OBJ_ID != "-1" && comboBox.OBJ_NAME == _cb.Tag.ToString())
 				{
-					if (itemoff1.OBJ_FAMILY != null && itemoff1.OBJ_FAMILY.OBJ_CHILD != null)
+					if (comboBox.OBJ_FAMILY != null && comboBox.OBJ_FAMILY.OBJ_CHILD != null)
 					{
 						try
 						{
@@ -351,8 +351,8 @@ namespace MidaVo.Droid.Screens.DynPages
 							// child fields as they were.
 							var itemByPosition = _cb.Adapter.GetItem(_cb.SelectedItemPosition);
 							var value = itemByPosition.GetType().GetProperty("Instance").GetValue(itemByPosition, null) as cb_items;
-							itemoff1.OBJ_SELECT_VALUE_READ = value.getId;
-							carrega_data_object(itemoff1.OBJ_FAMILY, value.getId);
+							comboBox.OBJ_SELECT_VALUE_READ = value.getId;
+							carrega_data_object(comboBox.OBJ_FAMILY, value.getId);
 						}
 						catch (Exception)
 						{
@@ -452,17 +452,17 @@ namespace MidaVo.Droid.Screens.DynPages
 
 			try
 			{
-				foreach (SkyFormFORMSOBJECTSFORM_OBJECT_PICTUREBOX itemoff1 in frm.FORMS[pag_actual].OBJECTS.FORM_OBJECT_PICTUREBOX)
+				foreach (SkyFormFORMSOBJECTSFORM_OBJECT_PICTUREBOX pictureBox in frm.FORMS[pag_actual].OBJECTS.FORM_OBJECT_PICTUREBOX)
 				{
-					if (itemoff1.OBJ_ID != "-1" && itemoff1.OBJ_NAME == (_pic.Tag).ToString())
+					if (pictureBox.OBJ_ID != "-1" && pictureBox.OBJ_NAME == (_pic.Tag).ToString())
 					{
-						if (!string.IsNullOrEmpty(itemoff1.OBJ_CLICK_FUNCTION))
+						if (!string.IsNullOrEmpty(pictureBox.OBJ_CLICK_FUNCTION))
 						{
 							if (EditMode)
 							{
 								// In edit mode the user must confirm before the steps run;
 								// refusing stops every step.
-								if (!ErrorHandler.HandleQuestionMessageSync(this, MidaVo.Core.Helpers.GeneralHelpers.translate("Executar função?", "", "", "", "", false) + Environment.NewLine + itemoff1.OBJ_CLICK_FUNCTION, ""))
+								if (!ErrorHandler.HandleQuestionMessageSync(this, MidaVo.Core.Helpers.GeneralHelpers.translate("Executar função?", "", "", "", "", false) + Environment.NewLine + pictureBox.OBJ_CLICK_FUNCTION, ""))
 								{
 									return;
 								}
@@ -471,33 +471,33 @@ namespace MidaVo.Droid.Screens.DynPages
 							// "#FXFORM_" steps open a form, and their result fills every named
 							// child field. Steps holding "#GETPHOTO", "#POPUP_LIST",
 							// "#CLICK_OBJECT_" or "#MAP" are not run here.
-							for (int i2 = 0; i2 <= itemoff1.OBJ_CLICK_FUNCTION.Split('|').Length - 1; i2++)
+							for (int i2 = 0; i2 <= pictureBox.OBJ_CLICK_FUNCTION.Split('|').Length - 1; i2++)
 							{
-								if (itemoff1.OBJ_CLICK_FUNCTION.Split('|')[i2].Contains("#FXFORM_"))
+								if (pictureBox.OBJ_CLICK_FUNCTION.Split('|')[i2].Contains("#FXFORM_"))
 								{
-									string result = open_new_xform(itemoff1.OBJ_CLICK_FUNCTION.Split('|')[i2]);
+									string result = open_new_xform(pictureBox.OBJ_CLICK_FUNCTION.Split('|')[i2]);
 									// A "CANCEL", "ERRO" or "#ERRO#" result leaves the child
 									// fields untouched.
 									if (!(result == "CANCEL" | result == "ERRO" | result == "#ERRO#"))
 									{
-										if (itemoff1.OBJ_FAMILY != null && itemoff1.OBJ_FAMILY.OBJ_CHILD != null)
+										if (pictureBox.OBJ_FAMILY != null && pictureBox.OBJ_FAMILY.OBJ_CHILD != null)
 										{
 
-											for (int index = 0; index <= itemoff1.OBJ_FAMILY.OBJ_CHILD.Length - 1; index++)
+											for (int index = 0; index <= pictureBox.OBJ_FAMILY.OBJ_CHILD.Length - 1; index++)
 											{
 												// Child entries are "name|..." and only the name
 												// part is used; empty names are skipped.
-												if (!string.IsNullOrEmpty(itemoff1.OBJ_FAMILY.OBJ_CHILD[index].Split('|')[0]))
+												if (!string.IsNullOrEmpty(pictureBox.OBJ_FAMILY.OBJ_CHILD[index].Split('|')[0]))
 												{
-													carrega_text_object(itemoff1.OBJ_FAMILY.OBJ_CHILD[index].Split('|')[0], result);
+													carrega_text_object(pictureBox.OBJ_FAMILY.OBJ_CHILD[index].Split('|')[0], result);
 												}
 											}
 										}
 									}
 								}
-								else if (!itemoff1.OBJ_CLICK_FUNCTION.Split('|')[i2].Contains("#GETPHOTO") & !itemoff1.OBJ_CLICK_FUNCTION.Split('|')[i2].Contains("#POPUP_LIST") & !itemoff1.OBJ_CLICK_FUNCTION.Split('|')[i2].Contains("#CLICK_OBJECT_") & !itemoff1.OBJ_CLICK_FUNCTION.Split('|')[i2].Contains("#MAP"))
+								else if (!pictureBox.OBJ_CLICK_FUNCTION.Split('|')[i2].Contains("#GETPHOTO") & !pictureBox.OBJ_CLICK_FUNCTION.Split('|')[i2].Contains("#POPUP_LIST") & !pictureBox.OBJ_CLICK_FUNCTION.Split('|')[i2].Contains("#CLICK_OBJECT_") & !pictureBox.OBJ_CLICK_FUNCTION.Split('|')[i2].Contains("#MAP"))
 								{
-									run_skyfunc(itemoff1.OBJ_CLICK_FUNCTION.Split('|')[i2]);
+									run_skyfunc(pictureBox.OBJ_CLICK_FUNCTION.Split('|')[i2]);
 								}
 							}
 						}

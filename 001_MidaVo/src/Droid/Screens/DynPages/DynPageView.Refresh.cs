@@ -41,21 +41,21 @@ namespace MidaVo.Droid.Screens.DynPages
 
                 for (int form_i = 0; form_i <= frm.FORMS.Length - 1; form_i++)
                 {
-                    foreach (var column123 in frm.FORMS[form_i].OBJECTS.FORM_OBJECT_LISTVIEW)
+                    foreach (var listView in frm.FORMS[form_i].OBJECTS.FORM_OBJECT_LISTVIEW)
                     {
 
-                        if (column123.OBJ_ID != "-1")
+                        if (listView.OBJ_ID != "-1")
                         {
-                            if (!string.IsNullOrEmpty(column123.OBJ_DATA_QUERY))
+                            if (!string.IsNullOrEmpty(listView.OBJ_DATA_QUERY))
                             {
-                                if (object_name == column123.OBJ_NAME)
+                                if (object_name == listView.OBJ_NAME)
                                 {
                                     
                                     try
                                     {
-                                        if (!string.IsNullOrEmpty(column123.OBJ_FAMILY.OBJ_PARENT))
+                                        if (!string.IsNullOrEmpty(listView.OBJ_FAMILY.OBJ_PARENT))
                                         {
-                                            bck_id = get_text_from_object(column123.OBJ_FAMILY.OBJ_PARENT);
+                                            bck_id = get_text_from_object(listView.OBJ_FAMILY.OBJ_PARENT);
                                         }
                                     }
                                     catch (Exception)
@@ -208,40 +208,40 @@ namespace MidaVo.Droid.Screens.DynPages
                             for (int form_i = 0; form_i <= frm.FORMS.Length - 1; form_i++)
                             {
                                 //ListView
-                                foreach (var column123 in frm.FORMS[form_i].OBJECTS.FORM_OBJECT_LISTVIEW)
+                                foreach (var listView in frm.FORMS[form_i].OBJECTS.FORM_OBJECT_LISTVIEW)
                                 {
-                                    if (column123.OBJ_ID != "-1")
+                                    if (listView.OBJ_ID != "-1")
                                     {
-                                        if (!string.IsNullOrEmpty(column123.OBJ_DATA_QUERY))
+                                        if (!string.IsNullOrEmpty(listView.OBJ_DATA_QUERY))
                                         {
-                                            if (object_name == column123.OBJ_NAME && Convert.ToInt32(column123.OBJ_DATA_QUERY.Replace("#QUERY_", "")) - 1 == rd)
+                                            if (object_name == listView.OBJ_NAME && Convert.ToInt32(listView.OBJ_DATA_QUERY.Replace("#QUERY_", "")) - 1 == rd)
                                             {
                                                 rdr = cmd.ExecuteReader();
 
-                                                column123.OBJ_COLUMNS = get_data_list(ref rdr, column123.OBJ_COLUMNS, rd, column123.OBJ_NAME);
-                                                carrega_list_object(column123, column123.OBJ_COLUMNS);
+                                                listView.OBJ_COLUMNS = get_data_list(ref rdr, listView.OBJ_COLUMNS, rd, listView.OBJ_NAME);
+                                                carrega_list_object(listView, listView.OBJ_COLUMNS);
                                             }
                                         }
                                     }
                                 }
 
-                                foreach (var column123 in frm.FORMS[form_i].OBJECTS.FORM_OBJECT_TEXTBOX)
+                                foreach (var textBox in frm.FORMS[form_i].OBJECTS.FORM_OBJECT_TEXTBOX)
                                 {
-                                    if (column123.OBJ_ID != "-1")
+                                    if (textBox.OBJ_ID != "-1")
                                     {
-                                        if (!string.IsNullOrEmpty(column123.OBJ_VALUE))
+                                        if (!string.IsNullOrEmpty(textBox.OBJ_VALUE))
                                         {
-                                            if (object_name == column123.OBJ_NAME)
+                                            if (object_name == textBox.OBJ_NAME)
                                             {
                                                 string str_valor = "#OUTRA_QUERY";
-                                                if (column123.OBJ_VALUE.Contains("#QUERY_" + (rd + 1).ToString().PadLeft(2, '0')))
+                                                if (textBox.OBJ_VALUE.Contains("#QUERY_" + (rd + 1).ToString().PadLeft(2, '0')))
                                                 {
                                                     rdr = cmd.ExecuteReader();
-                                                    str_valor = get_data_TXTBOX(ref rdr, column123.OBJ_VALUE, rd, false, column123.OBJ_DATA_FORMAT, column123.OBJ_DATA_MULTIPLO, column123.OBJ_NAME);
+                                                    str_valor = get_data_TXTBOX(ref rdr, textBox.OBJ_VALUE, rd, false, textBox.OBJ_DATA_FORMAT, textBox.OBJ_DATA_MULTIPLO, textBox.OBJ_NAME);
                                                 }
                                                 if (str_valor != "#OUTRA_QUERY")
                                                 {
-                                                    column123.OBJ_TEXT = str_valor;
+                                                    textBox.OBJ_TEXT = str_valor;
                                                     carrega_text_object(object_name, str_valor);
                                                 }
                                             }
@@ -249,23 +249,23 @@ namespace MidaVo.Droid.Screens.DynPages
                                     }
                                 }
 
-                                foreach (var column123 in frm.FORMS[form_i].OBJECTS.FORM_OBJECT_LABEL)
+                                foreach (var label in frm.FORMS[form_i].OBJECTS.FORM_OBJECT_LABEL)
                                 {
-                                    if (column123.OBJ_ID != "-1")
+                                    if (label.OBJ_ID != "-1")
                                     {
-                                        if (!string.IsNullOrEmpty(column123.OBJ_VALUE))
+                                        if (!string.IsNullOrEmpty(label.OBJ_VALUE))
                                         {
-                                            if (object_name == column123.OBJ_NAME)
+                                            if (object_name == label.OBJ_NAME)
                                             {
                                                 string str_valor = "#OUTRA_QUERY";
-                                                if (column123.OBJ_VALUE.Contains("#QUERY_" + (rd + 1).ToString().PadLeft(2, '0')))
+                                                if (label.OBJ_VALUE.Contains("#QUERY_" + (rd + 1).ToString().PadLeft(2, '0')))
                                                 {
                                                     rdr = cmd.ExecuteReader();
-                                                    str_valor = get_data_TXTBOX(ref rdr, column123.OBJ_VALUE, rd, false, column123.OBJ_DATA_FORMAT, column123.OBJ_DATA_MULTIPLO, column123.OBJ_NAME);
+                                                    str_valor = get_data_TXTBOX(ref rdr, label.OBJ_VALUE, rd, false, label.OBJ_DATA_FORMAT, label.OBJ_DATA_MULTIPLO, label.OBJ_NAME);
                                                 }
                                                 if (str_valor != "#OUTRA_QUERY")
                                                 {
-                                                    column123.OBJ_TEXT = str_valor;
+                                                    label.OBJ_TEXT = str_valor;
                                                     carrega_text_object(object_name, str_valor);
                                                 }
                                             }
@@ -273,24 +273,24 @@ namespace MidaVo.Droid.Screens.DynPages
                                     }
                                 }
 
-                                foreach (var column123 in frm.FORMS[form_i].OBJECTS.FORM_OBJECT_CHECKBOX)
+                                foreach (var checkBox in frm.FORMS[form_i].OBJECTS.FORM_OBJECT_CHECKBOX)
                                 {
-                                    if (column123.OBJ_ID != "-1")
+                                    if (checkBox.OBJ_ID != "-1")
                                     {
-                                        if (!string.IsNullOrEmpty(column123.OBJ_VALUE))
+                                        if (!string.IsNullOrEmpty(checkBox.OBJ_VALUE))
                                         {
 
-                                            if (object_name == column123.OBJ_NAME)
+                                            if (object_name == checkBox.OBJ_NAME)
                                             {
                                                 string str_valor = "#OUTRA_QUERY";
-                                                if (column123.OBJ_VALUE.Contains("#QUERY_" + (rd + 1).ToString().PadLeft(2, '0')))
+                                                if (checkBox.OBJ_VALUE.Contains("#QUERY_" + (rd + 1).ToString().PadLeft(2, '0')))
                                                 {
                                                     rdr = cmd.ExecuteReader();
-                                                    str_valor = get_data_TXTBOX(ref rdr, column123.OBJ_VALUE, rd, false, "", "", column123.OBJ_NAME);
+                                                    str_valor = get_data_TXTBOX(ref rdr, checkBox.OBJ_VALUE, rd, false, "", "", checkBox.OBJ_NAME);
                                                 }
                                                 if (str_valor != "#OUTRA_QUERY")
                                                 {
-                                                    column123.OBJ_TEXT = str_valor;
+                                                    checkBox.OBJ_TEXT = str_valor;
                                                     carrega_text_object(object_name, str_valor);
                                                 }
                                             }
@@ -298,28 +298,28 @@ namespace MidaVo.Droid.Screens.DynPages
                                     }
                                 }
 
-                                foreach (var column123 in frm.FORMS[form_i].OBJECTS.FORM_OBJECT_COMBOBOX)
+                                foreach (var comboBox in frm.FORMS[form_i].OBJECTS.FORM_OBJECT_COMBOBOX)
                                 {
-                                    if (column123.OBJ_ID != "-1")
+                                    if (comboBox.OBJ_ID != "-1")
                                     {
-                                        if (object_name == column123.OBJ_NAME && column123.OBJ_DATA != null && column123.OBJ_DATA.OBJ_DATA_VALUE != null && column123.OBJ_DATA.OBJ_DATA_VALUE.Contains("#QUERY_" + (rd + 1).ToString().PadLeft(2, '0')))
+                                        if (object_name == comboBox.OBJ_NAME && comboBox.OBJ_DATA != null && comboBox.OBJ_DATA.OBJ_DATA_VALUE != null && comboBox.OBJ_DATA.OBJ_DATA_VALUE.Contains("#QUERY_" + (rd + 1).ToString().PadLeft(2, '0')))
                                         {
                                             rdr = cmd.ExecuteReader();
-                                            get_data_CBBOX(ref rdr, column123, rd, column123.OBJ_NAME, column123.OBJ_IS_DATAID_IQUAL_DATA, true, false);
+                                            get_data_CBBOX(ref rdr, comboBox, rd, comboBox.OBJ_NAME, comboBox.OBJ_IS_DATAID_IQUAL_DATA, true, false);
                                         }
-                                        if (!string.IsNullOrEmpty(column123.OBJ_SELECT_VALUE))
+                                        if (!string.IsNullOrEmpty(comboBox.OBJ_SELECT_VALUE))
                                         {
 
-                                            if (object_name == column123.OBJ_NAME)
+                                            if (object_name == comboBox.OBJ_NAME)
                                             {
                                                 string str_valor = "#OUTRA_QUERY";
-                                                if (column123.OBJ_SELECT_VALUE.Contains("#QUERY_" + (rd + 1).ToString().PadLeft(2, '0')))
+                                                if (comboBox.OBJ_SELECT_VALUE.Contains("#QUERY_" + (rd + 1).ToString().PadLeft(2, '0')))
                                                 {
                                                     rdr = cmd.ExecuteReader();
-                                                    str_valor = get_data_TXTBOX(ref rdr, column123.OBJ_SELECT_VALUE, rd, false, column123.OBJ_FORMAT, "", column123.OBJ_NAME);
+                                                    str_valor = get_data_TXTBOX(ref rdr, comboBox.OBJ_SELECT_VALUE, rd, false, comboBox.OBJ_FORMAT, "", comboBox.OBJ_NAME);
                                                     if (str_valor != "#OUTRA_QUERY")
                                                     {
-                                                        column123.OBJ_SELECT_VALUE_READ = str_valor;
+                                                        comboBox.OBJ_SELECT_VALUE_READ = str_valor;
                                                         carrega_text_object(object_name, str_valor);
                                                     }
                                                 }
