@@ -18,7 +18,7 @@ namespace MidaVo.Core.Repository {
                 }
                 // Header discounts are chained, not summed. For example, 10%, 5% and 0% give 0.90
                 // × 0.95 × 1.00 = 0.855, a 14.5% total discount and not 15%.
-                DocLine.HeaderComercialDiscountFactor = (1 - (decimal)header.DocumentHeaderDiscount01 / 100m) * (1 - (decimal)header.DocumentHeaderDiscount02 / 100m) * (1 - (decimal)header.DocumentHeaderDiscount03 / 100m);
+                DocLine.HeaderComercialDiscountFactor = (1 - header.DocumentHeaderDiscount01 / 100m) * (1 - header.DocumentHeaderDiscount02 / 100m) * (1 - header.DocumentHeaderDiscount03 / 100m);
                 var exists = -1;
                 if (IsUpdate && !IsRecalculeOnly) {
                     try {

@@ -75,7 +75,6 @@ namespace MidaVo.Droid.Adapters
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            var Item = items[position];
             LinearLayout view;
 
             // A recycled view keeps the layout it was inflated with, which holds only while

@@ -42,7 +42,6 @@ namespace MidaVo.Droid.Adapters
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
             GenericCatalogCellView catalogCellView = null;
-            var inflater = context.LayoutInflater;
             var view = convertView;
             // A recycled view is reused only if its tag holds the cached cell; otherwise a new
             // layout is inflated.

@@ -86,9 +86,8 @@ namespace MidaVo.Droid.Screens.Communication
                     obj = PopulateObject(reader, type);
                     list.Add(obj);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    var test = ex.Message;
                     throw;
                 }
 
@@ -112,9 +111,8 @@ namespace MidaVo.Droid.Screens.Communication
                         prop.SetValue(obj, value);
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    var test = ex.Message;
                     throw;
                 }
             }
