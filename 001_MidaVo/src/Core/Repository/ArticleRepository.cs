@@ -494,24 +494,24 @@ namespace MidaVo.Core.Repository
         /// </summary>
         private static SaleFormulaModel GetArticleSaleFormula(string salesFormulaID)
         {
-            SaleFormulaModel fomula = new SaleFormulaModel();
+            SaleFormulaModel formula = new SaleFormulaModel();
 
             SharedModel.SkyDBDataReader = SharedModel.SqlReader("SELECT * FROM SalesFormulas WHERE FormulaID='" + EscapeSql(salesFormulaID) + "'", ref SharedModel.SkyDBDataReader);
             if (SharedModel.SkyDBDataReader.Read())
             {
-                fomula.FormulaID = SharedModel.SkyDBDataReader["FormulaID"].ToString();
+                formula.FormulaID = SharedModel.SkyDBDataReader["FormulaID"].ToString();
                 // Convert.ToInt32 throws on non-numeric text. GetArticle catches that and
                 // substitutes an empty formula.
-                fomula.NumberOfVariables = Convert.ToInt32(SharedModel.SkyDBDataReader["NumberOfVariables"].ToString());
-                fomula.Description = SharedModel.SkyDBDataReader["Description"].ToString();
-                fomula.DescriptionVariableA = SharedModel.SkyDBDataReader["DescriptionVariableA"].ToString();
-                fomula.DescriptionVariableB = SharedModel.SkyDBDataReader["DescriptionVariableB"].ToString();
-                fomula.DescriptionVariableC = SharedModel.SkyDBDataReader["DescriptionVariableC"].ToString();
-                fomula.Formula = SharedModel.SkyDBDataReader["Formula"].ToString();
+                formula.NumberOfVariables = Convert.ToInt32(SharedModel.SkyDBDataReader["NumberOfVariables"].ToString());
+                formula.Description = SharedModel.SkyDBDataReader["Description"].ToString();
+                formula.DescriptionVariableA = SharedModel.SkyDBDataReader["DescriptionVariableA"].ToString();
+                formula.DescriptionVariableB = SharedModel.SkyDBDataReader["DescriptionVariableB"].ToString();
+                formula.DescriptionVariableC = SharedModel.SkyDBDataReader["DescriptionVariableC"].ToString();
+                formula.Formula = SharedModel.SkyDBDataReader["Formula"].ToString();
             }
             SharedModel.SkyDBDataReaderClose();
 
-            return fomula;
+            return formula;
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace MidaVo.Core.Repository
 			return new SqliteConnection("Data Source=" + dbPath);
 		}
 
-		public static SqliteConnection GetConnection(bool forceToInitiateDabase = false)
+		public static SqliteConnection GetConnection(bool forceToInitiateDatabase = false)
 		{
 			try
 			{
@@ -49,7 +49,7 @@ namespace MidaVo.Core.Repository
 				}
 				else
 				{
-					if (forceToInitiateDabase)
+					if (forceToInitiateDatabase)
 					{
 						sqlite3_shutdown();
 						SqliteConnection.SetConfig(SQLiteConfig.Serialized);

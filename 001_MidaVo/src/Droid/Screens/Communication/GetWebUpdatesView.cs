@@ -323,10 +323,10 @@ namespace MidaVo.Droid.Screens.Communication
 
             MainView.FunctionParameters = string.Empty;
 
-            var ambientForm1 = new Intent(this, typeof(MainView));
-            ambientForm1.AddFlags(ActivityFlags.ClearTop);
-            ambientForm1.AddFlags(ActivityFlags.NewTask);
-            this.StartActivity(ambientForm1);
+            var intent = new Intent(this, typeof(MainView));
+            intent.AddFlags(ActivityFlags.ClearTop);
+            intent.AddFlags(ActivityFlags.NewTask);
+            this.StartActivity(intent);
 
             this.Finish();
         }
