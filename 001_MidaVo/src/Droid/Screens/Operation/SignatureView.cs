@@ -172,7 +172,7 @@ namespace MidaVo.Droid.Screens.Operation
 			signature.ClearLabel.Visibility = ViewStates.Gone;
 			signature.ClearLabel.Text = "";
 			
-			var localLayoutParams = new RelativeLayout.LayoutParams(-1, -1);
+			var localLayoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 			localLayoutParams.AddRule(LayoutRules.CenterInParent);
 			localLayoutParams.SetMargins(20, 20, 20, 20);
 			signature.BackgroundImageView.LayoutParameters = localLayoutParams;
