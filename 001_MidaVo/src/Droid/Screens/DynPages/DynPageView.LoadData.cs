@@ -22,7 +22,6 @@ namespace MidaVo.Droid.Screens.DynPages
         public string get_value_from_object(string OBJ_ID, string OBJ_name, bool get_obj_text = false)
         {
             string result = "#VAZIO";
-            new List<View>();
             for (int i = 0; i <= pnlLoadForm.ChildCount - 1; i++)
             {
                 ViewGroup row = (pnlLoadForm.GetChildAt(i) as ViewGroup);
